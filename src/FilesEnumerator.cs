@@ -42,7 +42,7 @@ namespace EasyFNSearch {
 			IntPtr lpSearchFilter,
 			FIND_FIRST_EX dwAdditionalFlags);
 
-		[DllImport("kernel32.dll", EntryPoint = "FindNextFile", CharSet = CharSet.Unicode, BestFitMapping = false)]
+		[DllImport("kernel32.dll", EntryPoint = "FindNextFile", CharSet = CharSet.Unicode, BestFitMapping = false, SetLastError = true)]
 		internal static extern bool FindNextFile(SafeFindFileHandle hFindFile, out WIN32_FIND_DATA lpFindFileData);
 
 		[DllImport("kernel32.dll", EntryPoint = "FindClose")]

@@ -23,7 +23,7 @@ namespace EasyFNSearch
         {
             public IntPtr hwnd;
             public uint wFunc;
-            [MarshalAs(UnmanagedType.LPTStr)]
+            [MarshalAs(UnmanagedType.LPWStr)]
             public string pFrom;
             [MarshalAs(UnmanagedType.LPTStr)]
             public string pTo;

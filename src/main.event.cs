@@ -13,6 +13,7 @@ namespace EasyFNSearch
         /// A form in this state has its stored information marked unusable.
         /// </summary>
         NewAndFailure,      //While reading the current software version of the form, a problem occurs and you can not use it.
-        NewAndSuccess       //Forms opened with current software operation
+        NewAndSuccess,      //Forms opened with current software operation
+        New                 //New settings file; items that may be missing count as read
     }
 }

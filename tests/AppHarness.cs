@@ -1,0 +1,181 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using EasyFNSearch;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace EasyFNSearch.Tests
+{
+    /// <summary>
+    /// Runs test bodies on one long-lived STA thread, as the program runs its window on one UI
+    /// thread. Exceptions raised inside event handlers are rethrown to the test.
+    /// </summary>
+    internal static class Ui
+    {
+        private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+        private static Exception handlerError;
+
+        static Ui()
+        {
+            var thread = new Thread(() =>
+            {
+                Application.ThreadException += (s, e) => handlerError = handlerError ?? e.Exception;
+                foreach (Action action in work.GetConsumingEnumerable())
+                {
+                    action();
+                }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        public static void Run(Action body)
+        {
+            Exception error = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                work.Add(() =>
+                {
+                    handlerError = null;
+                    try
+                    {
+                        body();
+                    }
+                    catch (Exception e)
+                    {
+                        error = e;
+                    }
+                    finally
+                    {
+                        foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                        {
+                            open.Dispose();
+                        }
+                        error = error ?? handlerError;
+                        done.Set();
+                    }
+                });
+                Assert.True(done.Wait(TimeSpan.FromMinutes(3)), "UI thread did not finish");
+            }
+            if (error != null)
+            {
+                ExceptionDispatchInfo.Capture(error).Throw();
+            }
+        }
+
+        /// <summary>Pumps messages until the condition holds.</summary>
+        public static void WaitFor(Func<bool> condition, int seconds = 30)
+        {
+            DateTime limit = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < limit, "timed out waiting");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public static void Pump(int milliseconds)
+        {
+            DateTime limit = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < limit)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The main window as Main creates it, with the process-wide state of a fresh start.
+    /// </summary>
+    internal sealed class App
+    {
+        public static readonly string SettingsFile = Path.Combine(Application.StartupPath, "EasyFNSearch.inf");
+
+        public Form1 Form { get; private set; }
+
+        public List<string> Messages { get; } = new List<string>();
+
+        private readonly Queue<DialogResult> answers = new Queue<DialogResult>();
+        private System.Windows.Forms.Timer answerTimer;
+
+        /// <summary>Starts the program; the settings file is removed first unless keepSettings.</summary>
+        public static App Start(bool keepSettings = false)
+        {
+            if (!keepSettings)
+            {
+                File.Delete(SettingsFile);
+            }
+            // A new process starts with fresh statics; the type initializers are run again.
+            typeof(Setting).TypeInitializer.Invoke(null, null);
+            typeof(Method).TypeInitializer.Invoke(null, null);
+            Form1.backgroundWorker = new BackgroundWorker();
+
+            var app = new App();
+            app.answerTimer = new System.Windows.Forms.Timer { Interval = 50 };
+            app.answerTimer.Tick += (s, e) => app.AnswerOpenDialogs();
+            app.answerTimer.Start();
+            app.Form = new Form1();
+            app.Form.Show();
+            Ui.Pump(100);
+            return app;
+        }
+
+        /// <summary>The next confirmations are answered with these results, in order; others get OK.</summary>
+        public App Answer(params DialogResult[] results)
+        {
+            foreach (DialogResult r in results)
+            {
+                answers.Enqueue(r);
+            }
+            return this;
+        }
+
+        private void AnswerOpenDialogs()
+        {
+            foreach (CustomMsgBox box in Application.OpenForms.OfType<CustomMsgBox>().ToList())
+            {
+                if (!box.Visible)
+                {
+                    continue;
+                }
+                Messages.Add(box.Controls.OfType<Label>().First().Text);
+                DialogResult wanted = answers.Count > 0 ? answers.Dequeue() : DialogResult.OK;
+                List<Button> buttons = box.Controls.OfType<Button>().ToList();
+                (buttons.FirstOrDefault(b => b.DialogResult == wanted) ?? buttons.First()).PerformClick();
+            }
+        }
+
+        /// <summary>Closes the window as the user does; the settings are saved.</summary>
+        public void Close()
+        {
+            Form.Close();
+            Ui.Pump(50);
+            answerTimer.Stop();
+            Form.Dispose();
+        }
+
+        public T Get<T>(string name)
+        {
+            return (T)typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);
+        }
+
+        public object Call(string method, params object[] args)
+        {
+            return typeof(Form1).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Form, args);
+        }
+
+        public string Status => Get<ToolStripStatusLabel>("toolStripStatusLabel2").Text;
+    }
+}
