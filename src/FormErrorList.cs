@@ -234,8 +234,9 @@ namespace EasyFNSearch
 
         /// <summary>
         /// Accepts only one selected row whose path, after dropping a trailing "*", starts with a
-        /// drive letter and ":\" or with "\\" followed by a non-backslash. For example "C:\a" and
-        /// "\\s\x" pass, "C:" and "\\\a" fail. The length check keeps the Substring calls in range.
+        /// drive letter and ":\" or with "\\" followed by a non-backslash, or, where the path
+        /// separator is "/", with "/". For example "C:\a" and "\\s\x" pass, "C:" and "\\\a" fail.
+        /// The length check keeps the Substring calls in range.
         /// </summary>
         private bool CheckOpenFolder(int selectedItemsCount)
         {
@@ -267,6 +268,10 @@ namespace EasyFNSearch
                 }
             }
             else if (itemText.StartsWith(@"\\") && itemText.Substring(2, 1) != @"\")
+            {
+                return true;
+            }
+            else if (Path.DirectorySeparatorChar == '/' && itemText.StartsWith("/"))
             {
                 return true;
             }

@@ -16,14 +16,14 @@ namespace EasyFNSearch
 
         internal static string PathCombine(string folderName, string fileName)
         {
-            if (folderName.EndsWith("\\")) return folderName + fileName;
-            return folderName + "\\" + fileName;
+            if (folderName.EndsWith(Path.DirectorySeparatorChar.ToString())) return folderName + fileName;
+            return folderName + Path.DirectorySeparatorChar + fileName;
         }
 
         internal static string AddPathSplitter(string folderName)
         {
-            if (folderName.EndsWith("\\")) return folderName;
-            return folderName + "\\";
+            if (folderName.EndsWith(Path.DirectorySeparatorChar.ToString())) return folderName;
+            return folderName + Path.DirectorySeparatorChar;
         }
 
         /// <summary>
@@ -408,8 +408,8 @@ namespace EasyFNSearch
                         && (checkFolderFileResult != MatchResult.No && checkDate != MatchResult.No))
                     {
                         dirAdjustedFullName = PathCombine(di.FullName, ffData.Name);
-                        // 見つかったFolderの場合は、'\\'を連結する
-                        if (!dirAdjustedFullName.EndsWith("\\")) dirAdjustedFullName += "\\";
+                        // 見つかったFolderの場合は、区切り文字を連結する
+                        if (!dirAdjustedFullName.EndsWith(Path.DirectorySeparatorChar.ToString())) dirAdjustedFullName += Path.DirectorySeparatorChar;
 
                         ListViewItem item = new ListViewItem(dirAdjustedFullName);
                         // The name, extension and size columns are left empty for folders, so
@@ -448,8 +448,8 @@ namespace EasyFNSearch
                 else
                 {
                     dirAdjustedFullName = di.FullName;
-                    // 見つかったFolderの場合は、'\\'を連結する
-                    if (!dirAdjustedFullName.EndsWith("\\")) dirAdjustedFullName += "\\";
+                    // 見つかったFolderの場合は、区切り文字を連結する
+                    if (!dirAdjustedFullName.EndsWith(Path.DirectorySeparatorChar.ToString())) dirAdjustedFullName += Path.DirectorySeparatorChar;
 
                     ListViewItem item = new ListViewItem(dirAdjustedFullName);
                     item.SubItems.Add(ffData.Name);
@@ -577,7 +577,7 @@ namespace EasyFNSearch
         internal static void TrimFolderEndPathSplitter(ref string pathName)
         {
             // ルートの\の誤削除も防止
-            if (pathName.Length >= 4 && pathName.EndsWith("\\")) pathName = pathName.Substring(0, pathName.Length - 1);
+            if (pathName.Length >= 4 && pathName.EndsWith(Path.DirectorySeparatorChar.ToString())) pathName = pathName.Substring(0, pathName.Length - 1);
         }
 
         /// <summary>
@@ -693,11 +693,11 @@ namespace EasyFNSearch
                     bool found = false;
                     foreach (DirectoryInfo dri in dirInfos)
                     {
-                        // Each candidate gets a trailing backslash, so "C:\ab\" is not taken as a
+                        // Each candidate gets a trailing separator, so "C:\ab\" is not taken as a
                         // prefix of "C:\abc\".
                         if (compareName.IndexOf(AddPathSplitter(dri.FullName).ToUpper()) == 0)
                         {
-                            // fullName always ends in a backslash, so a length one shorter means
+                            // fullName always ends in a separator, so a length one shorter means
                             // this is the final level.
                             if (dri.FullName.Length == fullName.Length) return dri.FullName.Substring(0, dri.FullName.Length - 1);
                             else if (dri.FullName.Length == fullName.Length - 1) return dri.FullName;

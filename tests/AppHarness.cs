@@ -177,5 +177,62 @@ namespace EasyFNSearch.Tests
         }
 
         public string Status => Get<ToolStripStatusLabel>("toolStripStatusLabel2").Text;
+
+        /// <summary>Hands folder names to the folder list as the dialog, a paste or a drop does.</summary>
+        public void AddFolders(params string[] folders)
+        {
+            Call("PasteFolderNames", new object[] { folders });
+        }
+
+        /// <summary>Starts a search with the search button and waits until it has ended.</summary>
+        public void Search(string text)
+        {
+            Get<ComboBox>("comboBoxStr").Text = text;
+            Get<Button>("buttonSearchStart").PerformClick();
+            Ui.WaitFor(() => !Setting.searchingFlag);
+            Ui.Pump(50);
+        }
+
+        /// <summary>Result rows as their column texts.</summary>
+        public List<string[]> Rows => Get<ListViewEx>("listViewResult").Items.Cast<ListViewItem>()
+            .Select(item => item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(sub => sub.Text).ToArray())
+            .ToList();
+    }
+
+    /// <summary>A temporary folder of files for one test; removed afterwards.</summary>
+    internal sealed class TempFolder : IDisposable
+    {
+        public string Path { get; } = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "efns-" + Guid.NewGuid().ToString("N"));
+
+        public TempFolder()
+        {
+            Directory.CreateDirectory(Path);
+        }
+
+        /// <summary>Creates a file of the given size; returns its full path.</summary>
+        public string File(string relative, int size = 0)
+        {
+            string full = System.IO.Path.Combine(Path, relative);
+            Directory.CreateDirectory(System.IO.Path.GetDirectoryName(full));
+            System.IO.File.WriteAllBytes(full, new byte[size]);
+            return full;
+        }
+
+        /// <summary>The folder column text of rows in this folder or a sub-folder.</summary>
+        public string Column(string relative = "")
+        {
+            return System.IO.Path.Combine(Path, relative).TrimEnd('/') + "/";
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                Directory.Delete(Path, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
     }
 }
