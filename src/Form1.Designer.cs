@@ -11,6 +11,7 @@ namespace EasyFNSearch
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
             this.mainMenu1 = new System.Windows.Forms.MenuStrip();
             this.menuItemFile = new System.Windows.Forms.ToolStripMenuItem();
             this.menuItemSaveCSV = new System.Windows.Forms.ToolStripMenuItem();
@@ -1434,6 +1435,7 @@ namespace EasyFNSearch
             // notifyIcon1
             // 
             this.notifyIcon1.ContextMenuStrip = this.contextMenuStripTray;
+            this.notifyIcon1.Icon = ((System.Drawing.Icon)(resources.GetObject("notifyIcon1.Icon")));
             this.notifyIcon1.Text = "EasyFNSearch";
             this.notifyIcon1.Visible = true;
             // 
@@ -1473,6 +1475,7 @@ namespace EasyFNSearch
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.mainMenu1);
             this.Font = new System.Drawing.Font("Yu Gothic UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MainMenuStrip = this.mainMenu1;
             this.MinimumSize = new System.Drawing.Size(900, 560);
             this.Name = "Form1";

@@ -142,19 +142,40 @@ namespace EasyFNSearch.Tests
             return this;
         }
 
+        /// <summary>The next shown window of type T is handed to the handler (a modal dialog, too).</summary>
+        public App When<T>(Action<T> handler) where T : Form
+        {
+            handlers.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => handler((T)f)));
+            return this;
+        }
+
+        private readonly List<KeyValuePair<Type, Action<Form>>> handlers = new List<KeyValuePair<Type, Action<Form>>>();
+
         private void AnswerOpenDialogs()
         {
-            foreach (CustomMsgBox box in Application.OpenForms.OfType<CustomMsgBox>().ToList())
+            foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
             {
-                if (!box.Visible)
+                int index = handlers.FindIndex(h => h.Key == open.GetType());
+                if (index >= 0)
                 {
-                    continue;
+                    Action<Form> handler = handlers[index].Value;
+                    handlers.RemoveAt(index);
+                    handler(open);
                 }
-                Messages.Add(box.Controls.OfType<Label>().First().Text);
-                DialogResult wanted = answers.Count > 0 ? answers.Dequeue() : DialogResult.OK;
-                List<Button> buttons = box.Controls.OfType<Button>().ToList();
-                (buttons.FirstOrDefault(b => b.DialogResult == wanted) ?? buttons.First()).PerformClick();
+                else if (open is CustomMsgBox box)
+                {
+                    Messages.Add(box.Controls.OfType<Label>().First().Text);
+                    DialogResult wanted = answers.Count > 0 ? answers.Dequeue() : DialogResult.OK;
+                    List<Button> buttons = box.Controls.OfType<Button>().ToList();
+                    (buttons.FirstOrDefault(b => b.DialogResult == wanted) ?? buttons.First()).PerformClick();
+                }
             }
+        }
+
+        /// <summary>A private field of a window other than the main one.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
         /// <summary>Closes the window as the user does; the settings are saved.</summary>
