@@ -648,6 +648,7 @@ namespace EasyFNSearch
             // 
             // textBoxSize
             // 
+            this.textBoxSize.ContextMenu = null;
             this.textBoxSize.ContextMenuStrip = this.contextMenuEdit;
             this.textBoxSize.Location = new System.Drawing.Point(90, 74);
             this.textBoxSize.MaxLength = 20;
@@ -702,6 +703,7 @@ namespace EasyFNSearch
             // 
             // textBoxRange
             // 
+            this.textBoxRange.ContextMenu = null;
             this.textBoxRange.ContextMenuStrip = this.contextMenuEdit;
             this.textBoxRange.Location = new System.Drawing.Point(508, 74);
             this.textBoxRange.MaxLength = 20;
@@ -763,6 +765,7 @@ namespace EasyFNSearch
             // 
             // textBoxDate1
             // 
+            this.textBoxDate1.ContextMenu = null;
             this.textBoxDate1.ContextMenuStrip = this.contextMenuEdit;
             this.textBoxDate1.Location = new System.Drawing.Point(164, 106);
             this.textBoxDate1.MaxLength = 20;
@@ -800,6 +803,7 @@ namespace EasyFNSearch
             // 
             // textBoxDate2
             // 
+            this.textBoxDate2.ContextMenu = null;
             this.textBoxDate2.ContextMenuStrip = this.contextMenuEdit;
             this.textBoxDate2.Location = new System.Drawing.Point(398, 106);
             this.textBoxDate2.MaxLength = 20;

@@ -86,6 +86,7 @@ namespace EasyFNSearch
             // 
             // textBoxExts
             // 
+            this.textBoxExts.ContextMenu = null;
             this.textBoxExts.ContextMenuStrip = this.contextMenuStripTextEdit;
             this.textBoxExts.Dock = System.Windows.Forms.DockStyle.Fill;
             this.textBoxExts.ImeMode = System.Windows.Forms.ImeMode.Off;
@@ -112,6 +113,7 @@ namespace EasyFNSearch
             this.menuItemAllSelect});
             this.contextMenuStripTextEdit.Name = "contextMenuStripTextEdit";
             this.contextMenuStripTextEdit.Size = new System.Drawing.Size(186, 208);
+            this.contextMenuStripTextEdit.Opening += new System.ComponentModel.CancelEventHandler(this.ContextMenuExt_Popup);
             // 
             // menuItemUndo
             // 

@@ -65,7 +65,7 @@ namespace EasyFNSearch.Tests
                         done.Set();
                     }
                 });
-                Assert.True(done.Wait(TimeSpan.FromMinutes(3)), "UI thread did not finish");
+                Assert.True(done.Wait(TimeSpan.FromSeconds(90)), "UI thread did not finish");
             }
             if (error != null)
             {
@@ -160,7 +160,8 @@ namespace EasyFNSearch.Tests
                 {
                     Action<Form> handler = handlers[index].Value;
                     handlers.RemoveAt(index);
-                    handler(open);
+                    // Posted, so that a dialog the handler opens is still answered by this timer.
+                    open.BeginInvoke(handler, open);
                 }
                 else if (open is CustomMsgBox box)
                 {
@@ -170,6 +171,13 @@ namespace EasyFNSearch.Tests
                     (buttons.FirstOrDefault(b => b.DialogResult == wanted) ?? buttons.First()).PerformClick();
                 }
             }
+        }
+
+        /// <summary>Raises a context menu's Opening event, as right-clicking does before it shows.</summary>
+        public static void RaiseOpening(ContextMenuStrip menu)
+        {
+            typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(menu, new object[] { new CancelEventArgs() });
         }
 
         /// <summary>A private field of a window other than the main one.</summary>
