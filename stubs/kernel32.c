@@ -144,18 +144,18 @@ static uint32_t win32_error(int e)
 
 static void fill(FIND_HANDLE *h, const char *name, WIN32_FIND_DATAW *data)
 {
-    char path[PATH_MAX * 2];
+    int fd = dirfd(h->dir);
     struct stat link;
     struct statx target;
     uint32_t attributes = 0;
     int is_link;
 
     memset(data, 0, sizeof(*data));
-    snprintf(path, sizeof(path), "%s/%s", h->folder, name);
-    is_link = lstat(path, &link) == 0 && S_ISLNK(link.st_mode);
+    /* Looked up from the open folder, as Windows describes an entry within its folder. */
+    is_link = fstatat(fd, name, &link, AT_SYMLINK_NOFOLLOW) == 0 && S_ISLNK(link.st_mode);
     /* The link's target is described; a broken link describes the link itself. */
-    if (statx(AT_FDCWD, path, 0, STATX_BASIC_STATS | STATX_BTIME, &target) != 0
-        && statx(AT_FDCWD, path, AT_SYMLINK_NOFOLLOW, STATX_BASIC_STATS | STATX_BTIME, &target) != 0) {
+    if (statx(fd, name, 0, STATX_BASIC_STATS | STATX_BTIME, &target) != 0
+        && statx(fd, name, AT_SYMLINK_NOFOLLOW, STATX_BASIC_STATS | STATX_BTIME, &target) != 0) {
         memset(&target, 0, sizeof(target));
     }
 
