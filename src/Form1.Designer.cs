@@ -1333,7 +1333,7 @@ namespace EasyFNSearch
             // 
             this.buttonAddFromIE.Location = new System.Drawing.Point(202, 5);
             this.buttonAddFromIE.Name = "buttonAddFromIE";
-            this.buttonAddFromIE.Size = new System.Drawing.Size(100, 26);
+            this.buttonAddFromIE.Size = new System.Drawing.Size(112, 26);
             this.buttonAddFromIE.TabIndex = 2;
             this.buttonAddFromIE.Text = "エクスプローラー";
             this.buttonAddFromIE.UseVisualStyleBackColor = true;
@@ -1341,7 +1341,7 @@ namespace EasyFNSearch
             // 
             // label2
             // 
-            this.label2.Location = new System.Drawing.Point(306, 5);
+            this.label2.Location = new System.Drawing.Point(318, 5);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(180, 26);
             this.label2.TabIndex = 3;

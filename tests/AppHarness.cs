@@ -145,17 +145,24 @@ namespace EasyFNSearch.Tests
         /// <summary>The next shown window of type T is handed to the handler (a modal dialog, too).</summary>
         public App When<T>(Action<T> handler) where T : Form
         {
-            handlers.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => handler((T)f)));
+            handlers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType() == typeof(T), f => handler((T)f)));
             return this;
         }
 
-        private readonly List<KeyValuePair<Type, Action<Form>>> handlers = new List<KeyValuePair<Type, Action<Form>>>();
+        /// <summary>The next shown window of a common dialog (the dialog's own form) goes to the handler.</summary>
+        public App WhenDialog(Action<Form> handler)
+        {
+            handlers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().FullName.StartsWith("System.Windows.Forms."), handler));
+            return this;
+        }
+
+        private readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> handlers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
 
         private void AnswerOpenDialogs()
         {
             foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
             {
-                int index = handlers.FindIndex(h => h.Key == open.GetType());
+                int index = handlers.FindIndex(h => h.Key(open));
                 if (index >= 0)
                 {
                     Action<Form> handler = handlers[index].Value;
@@ -220,6 +227,15 @@ namespace EasyFNSearch.Tests
             Get<Button>("buttonSearchStart").PerformClick();
             Ui.WaitFor(() => !Setting.searchingFlag);
             Ui.Pump(50);
+        }
+
+        /// <summary>Selects exactly the result rows with these file names.</summary>
+        public void SelectRows(params string[] names)
+        {
+            foreach (ListViewItem item in Get<ListViewEx>("listViewResult").Items)
+            {
+                item.Selected = names.Contains(item.SubItems[1].Text);
+            }
         }
 
         /// <summary>Result rows as their column texts.</summary>
