@@ -8,8 +8,11 @@
  * XFixes and, on each change, sends every registered window a ClientMessage of type
  * _SWF_PostMessageAtom, which Mono's X11 driver delivers as a posted WM_CLIPBOARDUPDATE.
  */
+#include <errno.h>
 #include <poll.h>
 #include <pthread.h>
+#include <semaphore.h>
+#include <time.h>
 #include <stdint.h>
 #include <string.h>
 #include <unistd.h>
@@ -25,6 +28,7 @@ static int window_count;
 static pthread_t watcher;
 static int watching;
 static int wake[2] = { -1, -1 };
+static sem_t ready;
 
 static void *watch(void *unused)
 {
@@ -34,18 +38,19 @@ static void *watch(void *unused)
     struct pollfd fds[2];
 
     (void)unused;
-    if (!display) {
-        return NULL;
-    }
-    if (!XFixesQueryExtension(display, &event_base, &error_base)) {
-        XCloseDisplay(display);
+    if (!display || !XFixesQueryExtension(display, &event_base, &error_base)) {
+        if (display) {
+            XCloseDisplay(display);
+        }
+        sem_post(&ready);
         return NULL;
     }
     clipboard = XInternAtom(display, "CLIPBOARD", False);
     post = XInternAtom(display, "_SWF_PostMessageAtom", False);
     XFixesSelectSelectionInput(display, DefaultRootWindow(display), clipboard,
                                XFixesSetSelectionOwnerNotifyMask);
-    XFlush(display);
+    XSync(display, False);
+    sem_post(&ready);
 
     fds[0].fd = ConnectionNumber(display);
     fds[0].events = POLLIN;
@@ -84,6 +89,7 @@ static void *watch(void *unused)
 int AddClipboardFormatListener(void *hwnd)
 {
     int added = 0;
+    int start = 0;
 
     pthread_mutex_lock(&lock);
     for (int i = 0; i < window_count; i++) {
@@ -94,9 +100,21 @@ int AddClipboardFormatListener(void *hwnd)
         added = 1;
     }
     if (added && !watching && pipe(wake) == 0) {
+        sem_init(&ready, 0, 0);
         watching = pthread_create(&watcher, NULL, watch, NULL) == 0;
+        start = watching;
     }
     pthread_mutex_unlock(&lock);
+
+    /* As on Windows, changes made after the call returns are notified: wait until the watcher
+       has asked for them (two seconds at most). */
+    if (start) {
+        struct timespec limit;
+        clock_gettime(CLOCK_REALTIME, &limit);
+        limit.tv_sec += 2;
+        while (sem_timedwait(&ready, &limit) != 0 && errno == EINTR) {
+        }
+    }
     return added;
 }
 

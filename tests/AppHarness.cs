@@ -39,8 +39,12 @@ namespace EasyFNSearch.Tests
             thread.Start();
         }
 
+        private static volatile bool busy;
+
         public static void Run(Action body)
         {
+            Assert.False(busy, "the UI thread is still held by an earlier test");
+            busy = true;
             Exception error = null;
             using (var done = new ManualResetEventSlim())
             {
@@ -57,11 +61,13 @@ namespace EasyFNSearch.Tests
                     }
                     finally
                     {
+                        App.StopAnswering();
                         foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
                         {
                             open.Dispose();
                         }
                         error = error ?? handlerError;
+                        busy = false;
                         done.Set();
                     }
                 });
@@ -74,12 +80,15 @@ namespace EasyFNSearch.Tests
         }
 
         /// <summary>Pumps messages until the condition holds.</summary>
-        public static void WaitFor(Func<bool> condition, int seconds = 30)
+        public static void WaitFor(Func<bool> condition, int seconds = 30, Func<string> state = null)
         {
             DateTime limit = DateTime.Now.AddSeconds(seconds);
             while (!condition())
             {
-                Assert.True(DateTime.Now < limit, "timed out waiting");
+                if (DateTime.Now > limit)
+                {
+                    Assert.Fail("timed out waiting" + (state == null ? "" : ": " + state()));
+                }
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
@@ -123,6 +132,7 @@ namespace EasyFNSearch.Tests
             Form1.backgroundWorker = new BackgroundWorker();
 
             var app = new App();
+            started.Add(app);
             app.answerTimer = new System.Windows.Forms.Timer { Interval = 50 };
             app.answerTimer.Tick += (s, e) => app.AnswerOpenDialogs();
             app.answerTimer.Start();
@@ -130,6 +140,15 @@ namespace EasyFNSearch.Tests
             app.Form.Show();
             Ui.Pump(100);
             return app;
+        }
+
+        private static readonly List<App> started = new List<App>();
+
+        /// <summary>Ends the dialog answering of every window the test started.</summary>
+        public static void StopAnswering()
+        {
+            started.ForEach(app => app.answerTimer.Stop());
+            started.Clear();
         }
 
         /// <summary>The next confirmations are answered with these results, in order; others get OK.</summary>
@@ -178,6 +197,30 @@ namespace EasyFNSearch.Tests
                     (buttons.FirstOrDefault(b => b.DialogResult == wanted) ?? buttons.First()).PerformClick();
                 }
             }
+        }
+
+        /// <summary>Opens the menu that holds the item (or the context menu named), as the user does, and clicks the item.</summary>
+        public void Click(string item, string contextMenu = null)
+        {
+            ToolStripItem menuItem = Get<ToolStripItem>(item);
+            FieldInfo[] fields = typeof(Form1).GetFields(BindingFlags.Instance | BindingFlags.NonPublic);
+            ContextMenuStrip menu = contextMenu != null ? Get<ContextMenuStrip>(contextMenu)
+                : fields.Select(f => f.GetValue(Form)).OfType<ContextMenuStrip>().FirstOrDefault(m => m.Items.Contains(menuItem));
+            if (menu != null)
+            {
+                RaiseOpening(menu);
+            }
+            else
+            {
+                // Mono raises DropDownOpening from OnDropDownShow.
+                ToolStripMenuItem parent = fields.Select(f => f.GetValue(Form)).OfType<ToolStripMenuItem>()
+                    .First(m => m.DropDownItems.Contains(menuItem));
+                typeof(ToolStripDropDownItem).GetMethod("OnDropDownShow", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(parent, new object[] { EventArgs.Empty });
+            }
+            Assert.True(menuItem.Enabled, item + " is disabled");
+            typeof(ToolStripItem).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(menuItem, new object[] { EventArgs.Empty });
         }
 
         /// <summary>Raises a context menu's Opening event, as right-clicking does before it shows.</summary>

@@ -27,7 +27,7 @@ namespace EasyFNSearch.Tests
                         f.Controls.OfType<ComboBox>().Single(c => c.Text == "").Text = csv;
                         f.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
                     });
-                    app.Call("MenuItemSaveCSV_Click", null, EventArgs.Empty);
+                    app.Click("menuItemSaveCSV");
 
                     string[] lines = File.ReadAllText(csv).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                     Assert.Equal(3, lines.Length);

@@ -90,15 +90,15 @@ namespace EasyFNSearch.Tests
                     Func<string> logText = () => File.Exists(log) ? File.ReadAllText(log) : "";
 
                     app.SelectRows("報告 書.txt");
-                    app.Call("MenuItemResult_OpenFolder_Click", null, EventArgs.Empty);
+                    app.Click("menuItemResult_OpenFolder");
                     Ui.WaitFor(() => logText().Contains("explorer.exe /select," + txt + "\n"));
-                    app.Call("MenuItemResult_OpenParentFolder_Click", null, EventArgs.Empty);
+                    app.Click("menuItemResult_OpenParentFolder");
                     Ui.WaitFor(() => logText().Contains("explorer.exe /select," + dir.Column("sub") + "\n"));
-                    app.Call("MenuItemResult_OpenFileAs_Click", null, EventArgs.Empty);
+                    app.Click("menuItemResult_OpenFileAs");
                     Ui.WaitFor(() => logText().Contains("RUNDLL32.EXE Shell32.dll,OpenAs_RunDLL " + txt));
 
                     app.SelectRows("data.xyz");
-                    app.Call("MenuItemResult_OpenFile_Click", null, EventArgs.Empty);
+                    app.Click("menuItemResult_OpenFile");
                     Assert.Equal("ファイルを開くには、オプションメニューで開くファイルの拡張子を設定してください。", app.Status);
                     Environment.SetEnvironmentVariable("STUB_LOG", null);
                     app.Close();
@@ -120,14 +120,14 @@ namespace EasyFNSearch.Tests
                     app.SelectRows("a.txt");
                     string[] row = app.Rows[0];
 
-                    app.Call("MenuItemResult_CopyTable_Click", null, EventArgs.Empty);
+                    app.Click("menuItemResult_CopyTable");
                     Assert.Equal(string.Join("\t", row.Select(t => "\"" + t + "\"")) + "\r\n", Clipboard.GetText());
                     Assert.Equal("1行を表形式でクリップボードにコピーしました。", app.Status);
-                    app.Call("MenuItemResult_CopyFolderName_Click", null, EventArgs.Empty);
+                    app.Click("menuItemResult_CopyFolderName");
                     Assert.Equal(dir.Column(), Clipboard.GetText());
-                    app.Call("MenuItemResult_CopyFileName_Click", null, EventArgs.Empty);
+                    app.Click("menuItemResult_CopyFileName");
                     Assert.Equal("a.txt", Clipboard.GetText());
-                    app.Call("MenuItemResult_CopyPathName_Click", null, EventArgs.Empty);
+                    app.Click("menuItemResult_CopyPathName");
                     Assert.Equal(Path.Combine(dir.Path, "a.txt"), Clipboard.GetText());
                     app.Close();
                 }
@@ -150,7 +150,7 @@ namespace EasyFNSearch.Tests
                     list.Items[0].Focused = true;
                     TextBox box = app.Get<TextBox>("textBoxRename");
 
-                    app.Call("MenuItemResult_RenameFile_Click", null, EventArgs.Empty);
+                    app.Click("menuItemResult_RenameFile");
                     Assert.True(box.Visible);
                     Assert.Equal("old", box.SelectedText);
 
@@ -187,12 +187,12 @@ namespace EasyFNSearch.Tests
                     app.Search("a.txt");
                     app.SelectRows("a.txt");
 
-                    app.Call("MenuItemResult_Property_Click", null, EventArgs.Empty);
+                    app.Click("menuItemResult_Property");
                     Assert.Equal("SHObjectProperties " + file + "\n", File.ReadAllText(log));
                     Assert.Equal("", app.Status);
 
                     File.Delete(file);
-                    app.Call("MenuItemResult_Property_Click", null, EventArgs.Empty);
+                    app.Click("menuItemResult_Property");
                     Assert.Equal("プロパティが表示できません。", app.Status);
                     Environment.SetEnvironmentVariable("STUB_LOG", null);
                     app.Close();
