@@ -19,6 +19,8 @@
 #include <sys/stat.h>
 #include <unistd.h>
 
+#include "utf16.h"
+
 #define ERROR_FILE_NOT_FOUND 2
 #define ERROR_PATH_NOT_FOUND 3
 #define ERROR_ACCESS_DENIED 5
@@ -58,35 +60,6 @@ typedef struct {
 } FIND_HANDLE;
 
 #define INVALID_HANDLE_VALUE ((void *)(intptr_t)-1)
-
-/* UTF-16 (with surrogate pairs) to UTF-8. */
-static void utf16_to_utf8(const uint16_t *src, char *dst, size_t size)
-{
-    size_t n = 0;
-    for (; *src && n + 4 < size; src++) {
-        uint32_t c = *src;
-        if (c >= 0xD800 && c < 0xDC00 && src[1] >= 0xDC00 && src[1] < 0xE000) {
-            c = 0x10000 + ((c - 0xD800) << 10) + (src[1] - 0xDC00);
-            src++;
-        }
-        if (c < 0x80) {
-            dst[n++] = (char)c;
-        } else if (c < 0x800) {
-            dst[n++] = (char)(0xC0 | (c >> 6));
-            dst[n++] = (char)(0x80 | (c & 0x3F));
-        } else if (c < 0x10000) {
-            dst[n++] = (char)(0xE0 | (c >> 12));
-            dst[n++] = (char)(0x80 | ((c >> 6) & 0x3F));
-            dst[n++] = (char)(0x80 | (c & 0x3F));
-        } else {
-            dst[n++] = (char)(0xF0 | (c >> 18));
-            dst[n++] = (char)(0x80 | ((c >> 12) & 0x3F));
-            dst[n++] = (char)(0x80 | ((c >> 6) & 0x3F));
-            dst[n++] = (char)(0x80 | (c & 0x3F));
-        }
-    }
-    dst[n] = 0;
-}
 
 /* UTF-8 to UTF-16, at most count - 1 units and a terminating 0. */
 static void utf8_to_utf16(const char *src, uint16_t *dst, size_t count)

@@ -18,6 +18,8 @@
 #include <time.h>
 #include <unistd.h>
 
+#include "utf16.h"
+
 #define FO_DELETE 3
 #define FOF_ALLOWUNDO 0x40
 
@@ -32,38 +34,18 @@ typedef struct {
     const void *lpszProgressTitle;
 } SHFILEOPSTRUCTW;
 
-/* UTF-16 to UTF-8, with '\' turned into '/'; returns the unit after the terminating 0. */
+/* One path of a list as UTF-8, with '\' turned into '/'; returns the unit after its terminating 0. */
 static const uint16_t *next_path(const uint16_t *src, char *dst, size_t size)
 {
-    size_t n = 0;
-    for (; *src; src++) {
-        uint32_t c = *src;
-        if (c >= 0xD800 && c < 0xDC00 && src[1] >= 0xDC00 && src[1] < 0xE000) {
-            c = 0x10000 + ((c - 0xD800) << 10) + (src[1] - 0xDC00);
-            src++;
-        }
-        if (n + 5 >= size) {
-            continue;
-        }
-        if (c == '\\') {
-            dst[n++] = '/';
-        } else if (c < 0x80) {
-            dst[n++] = (char)c;
-        } else if (c < 0x800) {
-            dst[n++] = (char)(0xC0 | (c >> 6));
-            dst[n++] = (char)(0x80 | (c & 0x3F));
-        } else if (c < 0x10000) {
-            dst[n++] = (char)(0xE0 | (c >> 12));
-            dst[n++] = (char)(0x80 | ((c >> 6) & 0x3F));
-            dst[n++] = (char)(0x80 | (c & 0x3F));
-        } else {
-            dst[n++] = (char)(0xF0 | (c >> 18));
-            dst[n++] = (char)(0x80 | ((c >> 12) & 0x3F));
-            dst[n++] = (char)(0x80 | ((c >> 6) & 0x3F));
-            dst[n++] = (char)(0x80 | (c & 0x3F));
+    utf16_to_utf8(src, dst, size);
+    for (char *p = dst; *p; p++) {
+        if (*p == '\\') {
+            *p = '/';
         }
     }
-    dst[n] = 0;
+    while (*src) {
+        src++;
+    }
     return src + 1;
 }
 
