@@ -151,6 +151,18 @@ namespace EasyFNSearch.Tests
             started.Clear();
         }
 
+        /// <summary>Starts the program with a search folder, and searches for the text if one is given.</summary>
+        public static App StartWith(string folder, string search = null)
+        {
+            App app = Start();
+            app.AddFolders(folder);
+            if (search != null)
+            {
+                app.Search(search);
+            }
+            return app;
+        }
+
         /// <summary>The next confirmations are answered with these results, in order; others get OK.</summary>
         public App Answer(params DialogResult[] results)
         {

@@ -39,8 +39,7 @@ namespace EasyFNSearch.Tests
                 using (var dir = new TempFolder())
                 {
                     dir.File("報告書.txt");
-                    App app = App.Start();
-                    app.AddFolders(dir.Path);
+                    App app = App.StartWith(dir.Path);
                     // Mono may answer the first read after this process lost the clipboard from its
                     // own old copy; the clipboard is handed to another program and read until it shows.
                     CopyInAnotherProgram("準備");

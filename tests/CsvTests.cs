@@ -17,9 +17,7 @@ namespace EasyFNSearch.Tests
                 {
                     dir.File("a.txt", 5);
                     dir.File("b.txt", 7);
-                    App app = App.Start();
-                    app.AddFolders(dir.Path);
-                    app.Search("*.txt");
+                    App app = App.StartWith(dir.Path, "*.txt");
                     string csv = Path.Combine(dir.Path, "結果.csv");
 
                     app.WhenDialog(f =>

@@ -17,9 +17,7 @@ namespace EasyFNSearch.Tests
                 {
                     string a = dir.File("a.txt", 3), b = dir.File("b.txt", 4), c = dir.File("c.txt", 5);
                     Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(dir.Path, "data"));
-                    App app = App.Start();
-                    app.AddFolders(dir.Path);
-                    app.Search("*.txt");
+                    App app = App.StartWith(dir.Path, "*.txt");
                     ListViewEx list = app.Get<ListViewEx>("listViewResult");
                     foreach (ListViewItem item in list.Items.Cast<ListViewItem>().Where(i => i.SubItems[1].Text != "c.txt"))
                     {

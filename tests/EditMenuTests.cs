@@ -14,8 +14,7 @@ namespace EasyFNSearch.Tests
                 using (var dir = new TempFolder())
                 {
                     dir.File("abc.txt");
-                    App app = App.Start();
-                    app.AddFolders(dir.Path);
+                    App app = App.StartWith(dir.Path);
                     ComboBox words = app.Get<ComboBox>("comboBoxStr");
                     words.Select();
                     Assert.Same(words, app.Form.ActiveControl);

@@ -20,10 +20,7 @@ namespace EasyFNSearch.Tests
                     Process.Start("ln", "-s . \"" + Path.Combine(dir.Path, "loop") + "\"").WaitForExit();
                     string log = Path.Combine(dir.Path, "stub.log");
                     Environment.SetEnvironmentVariable("STUB_LOG", log);
-                    App app = App.Start();
-                    app.AddFolders(dir.Path);
-
-                    app.Search("a.txt");
+                    App app = App.StartWith(dir.Path, "a.txt");
 
                     Assert.Equal(System.Drawing.Color.Maroon.ToArgb(), app.Get<Button>("buttonErrorLog").ForeColor.ToArgb());
                     ErrorResult error = Assert.Single(Setting.ErrorList);

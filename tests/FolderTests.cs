@@ -87,8 +87,7 @@ namespace EasyFNSearch.Tests
             {
                 using (var dir = new TempFolder())
                 {
-                    App app = App.Start();
-                    app.AddFolders(dir.Path);
+                    App app = App.StartWith(dir.Path);
                     ComboBox group = app.Get<ComboBox>("comboBoxGroupName");
                     group.Text = "資料";
                     app.Call("ComboBoxGroupName_TextUpdate", null, System.EventArgs.Empty);

@@ -55,9 +55,7 @@ namespace EasyFNSearch.Tests
                     dir.File("a.txt", 1000);
                     dir.File("b.txt", 2000);
                     dir.File("c.txt", 3000);
-                    App app = App.Start();
-                    app.AddFolders(dir.Path);
-                    app.Search("*.txt");
+                    App app = App.StartWith(dir.Path, "*.txt");
                     ListViewEx list = app.Get<ListViewEx>("listViewResult");
                     Label label = app.Get<Label>("labelSelectedBytes");
 
@@ -84,9 +82,7 @@ namespace EasyFNSearch.Tests
                     dir.File("sub/data.xyz");
                     string log = Path.Combine(dir.Path, "stub.log");
                     Environment.SetEnvironmentVariable("STUB_LOG", log);
-                    App app = App.Start();
-                    app.AddFolders(dir.Path);
-                    app.Search("*");
+                    App app = App.StartWith(dir.Path, "*");
                     Func<string> logText = () => File.Exists(log) ? File.ReadAllText(log) : "";
 
                     app.SelectRows("報告 書.txt");
@@ -114,9 +110,7 @@ namespace EasyFNSearch.Tests
                 using (var dir = new TempFolder())
                 {
                     dir.File("a.txt", 12);
-                    App app = App.Start();
-                    app.AddFolders(dir.Path);
-                    app.Search("a.txt");
+                    App app = App.StartWith(dir.Path, "a.txt");
                     app.SelectRows("a.txt");
                     string[] row = app.Rows[0];
 
@@ -142,9 +136,7 @@ namespace EasyFNSearch.Tests
                 using (var dir = new TempFolder())
                 {
                     dir.File("old.txt", 3);
-                    App app = App.Start();
-                    app.AddFolders(dir.Path);
-                    app.Search("old.txt");
+                    App app = App.StartWith(dir.Path, "old.txt");
                     app.SelectRows("old.txt");
                     ListViewEx list = app.Get<ListViewEx>("listViewResult");
                     list.Items[0].Focused = true;
@@ -182,9 +174,7 @@ namespace EasyFNSearch.Tests
                     string file = dir.File("a.txt");
                     string log = Path.Combine(dir.Path, "stub.log");
                     Environment.SetEnvironmentVariable("STUB_LOG", log);
-                    App app = App.Start();
-                    app.AddFolders(dir.Path);
-                    app.Search("a.txt");
+                    App app = App.StartWith(dir.Path, "a.txt");
                     app.SelectRows("a.txt");
 
                     app.Click("menuItemResult_Property");

@@ -19,8 +19,7 @@ namespace EasyFNSearch.Tests
                     {
                         dir.File("d" + (i % 30) + "/f" + i + ".txt");
                     }
-                    App app = App.Start();
-                    app.AddFolders(dir.Path);
+                    App app = App.StartWith(dir.Path);
                     Button start = app.Get<Button>("buttonSearchStart"), stop = app.Get<Button>("buttonSearchBreak");
                     app.Get<ComboBox>("comboBoxStr").Text = "*.txt";
 

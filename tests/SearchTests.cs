@@ -16,10 +16,7 @@ namespace EasyFNSearch.Tests
                     dir.File("報告書.txt", 1234);
                     dir.File("memo.log", 10);
                     dir.File("sub/old.txt", 5);
-                    App app = App.Start();
-                    app.AddFolders(dir.Path);
-
-                    app.Search("*.txt");
+                    App app = App.StartWith(dir.Path, "*.txt");
 
                     var rows = app.Rows.OrderBy(r => r[1]).ToList();
                     Assert.Equal(2, rows.Count);

@@ -32,8 +32,7 @@ namespace EasyFNSearch.Tests
                     dir.File("1024.bin", 1024);
                     dir.File("2048.bin", 2048);
                     dir.File("3000.bin", 3000);
-                    App app = App.Start();
-                    app.AddFolders(dir.Path);
+                    App app = App.StartWith(dir.Path);
 
                     Assert.Equal(new[] { "1024.bin", "2048.bin", "3000.bin" }, SearchSize(app, 0, "2", 1, "1", 2));
                     Assert.Equal("( 2,048 B )", app.Get<Label>("labelFileSizeDisplay").Text);
@@ -63,8 +62,7 @@ namespace EasyFNSearch.Tests
                 {
                     File.SetLastWriteTime(dir.File("may.txt"), new DateTime(2020, 5, 15, 12, 0, 0));
                     File.SetLastWriteTime(dir.File("june.txt"), new DateTime(2020, 6, 1, 23, 30, 0));
-                    App app = App.Start();
-                    app.AddFolders(dir.Path);
+                    App app = App.StartWith(dir.Path);
                     ComboBox condition = app.Get<ComboBox>("comboBoxDateCondition");
                     TextBox date1 = app.Get<TextBox>("textBoxDate1"), date2 = app.Get<TextBox>("textBoxDate2");
                     Func<int, string, string, string> search = (c, d1, d2) =>
