@@ -46,33 +46,32 @@ namespace EasyFNSearch.Tests
             Assert.False(busy, "the UI thread is still held by an earlier test");
             busy = true;
             Exception error = null;
-            using (var done = new ManualResetEventSlim())
+            // Not disposed: a test that overruns still sets it later.
+            var done = new ManualResetEventSlim();
+            work.Add(() =>
             {
-                work.Add(() =>
+                handlerError = null;
+                try
                 {
-                    handlerError = null;
-                    try
+                    body();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+                finally
+                {
+                    App.StopAnswering();
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
                     {
-                        body();
+                        open.Dispose();
                     }
-                    catch (Exception e)
-                    {
-                        error = e;
-                    }
-                    finally
-                    {
-                        App.StopAnswering();
-                        foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
-                        {
-                            open.Dispose();
-                        }
-                        error = error ?? handlerError;
-                        busy = false;
-                        done.Set();
-                    }
-                });
-                Assert.True(done.Wait(TimeSpan.FromSeconds(90)), "UI thread did not finish");
-            }
+                    error = error ?? handlerError;
+                    busy = false;
+                    done.Set();
+                }
+            });
+            Assert.True(done.Wait(TimeSpan.FromSeconds(90)), "UI thread did not finish");
             if (error != null)
             {
                 ExceptionDispatchInfo.Capture(error).Throw();
