@@ -971,6 +971,7 @@ namespace EasyFNSearch
             comboBoxGroupName.Text = "";
             SetGroupNameDropList(false);
             this.toolTipGroupName.SetToolTip(comboBoxGroupName, comboBoxGroupName.Text);
+            textBoxGroupNumber.Text = $"{Setting.folderGroupIndexCurrent + 1}";
 
             SetTabName();
 

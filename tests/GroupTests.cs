@@ -47,17 +47,18 @@ namespace EasyFNSearch.Tests
                     {
                         ListView names = App.Field<ListView>(f, "listViewGroupName");
                         names.SelectedItems.Clear();
-                        names.Items[1].Selected = true;
-                        App.Field<Button>(f, "buttonUp").PerformClick();
+                        names.Items[0].Selected = true;
+                        App.Field<Button>(f, "buttonDown").PerformClick();
                         App.Field<Button>(f, "buttonOK").PerformClick();
                     });
                     app.Click("menuItemMoveGroupName");
 
                     Assert.Equal(new[] { "趣味", "仕事" }, Setting.groupNames.Take(2));
-                    Assert.Equal(0, Setting.folderGroupIndexCurrent);
-                    Assert.Equal(new[] { hobby.Path }, listed());
-                    Assert.Equal("趣味", group.Text);
-                    Assert.Equal("　検索フォルダー \"趣味\"　", tab.Text);
+                    Assert.Equal(1, Setting.folderGroupIndexCurrent);
+                    Assert.Equal(new[] { work.Path }, listed());
+                    Assert.Equal("仕事", group.Text);
+                    Assert.Equal("2", app.Get<TextBox>("textBoxGroupNumber").Text);
+                    Assert.Equal("　検索フォルダー \"仕事\"　", tab.Text);
                     app.Close();
                 }
             });
