@@ -841,9 +841,11 @@ namespace EasyFNSearch
             const int WM_CLIPBOARDUPDATE = 0x31D; // クリップボードの更新メッセージ
             if (m.Msg == WM_CLIPBOARDUPDATE)
             {
-                // Copies made while this form has focus are ignored, so copying text out of the
-                // form's own controls does not start a search on itself.
-                if (this.ContainsFocus == true)
+                // Copies made while this form has focus and is the active form are ignored, so
+                // copying text out of the form's own controls does not start a search on itself.
+                // Mono keeps ContainsFocus true after another program takes the focus; the active
+                // form tells the two apart there.
+                if (this.ContainsFocus == true && Form.ActiveForm == this)
                 {
                     base.WndProc(ref m);
                     return;
