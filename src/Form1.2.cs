@@ -993,6 +993,7 @@ namespace EasyFNSearch
                     menuItemContextEdit_Undo.Enabled = false;
                     menuItemContextEdit_Cut.Enabled = false;
                     menuItemContextEdit_Copy.Enabled = false;
+                    menuItemContextEdit_Paste.Enabled = false;
                     menuItemContextEdit_Delete.Enabled = false;
                     menuItemContextEdit_SelectAll.Enabled = false;
                     break;

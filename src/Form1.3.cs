@@ -861,7 +861,9 @@ namespace EasyFNSearch
             if (Setting.searchSubFolder)
             {
                 //サブフォルダーを検索しようとしている場合の処理
-                folderName.Sort();
+                // Sorted with the separator appended, so a folder's subfolders follow it directly
+                // and a sibling such as "C:\a b" never sits between "C:\a" and "C:\a\c".
+                folderName.Sort((a, b) => string.CompareOrdinal(Method.AddPathSplitter(a).ToUpper(), Method.AddPathSplitter(b).ToUpper()));
                 if (folderName.Count >= 2)
                 {
                     for (int i=0; i<folderName.Count-1; )

@@ -217,10 +217,11 @@ namespace EasyFNSearch
                     pi.CreateNoWindow = true;
                     pi.WindowStyle = ProcessWindowStyle.Hidden;
 
-                    Process p = Process.Start(pi);
+                    using Process p = Process.Start(pi);
                     // Waiting for the handler process means files are printed one at a time, in
-                    // order.
-                    p.WaitForExit(); //処理後、戻ってくるのを待つ。
+                    // order. Start returns null when a handler that is already running takes the
+                    // file, and there is nothing to wait for.
+                    p?.WaitForExit(); //処理後、戻ってくるのを待つ。
 
                     this.printCount++;
                 }
@@ -303,7 +304,7 @@ namespace EasyFNSearch
                 return;
             }
 
-            FormRename frmRename = new FormRename();
+            using FormRename frmRename = new FormRename();
             frmRename.ShowDialog(this);
 
             UnLockClipboardMonitor();
@@ -323,7 +324,7 @@ namespace EasyFNSearch
                 {
                     if (Directory.Exists(listViewFolder.SelectedItems[0].SubItems[0].Text))
                     {
-                        Process.Start("explorer.exe", listViewFolder.SelectedItems[0].SubItems[0].Text);
+                        Process.Start("explorer.exe", "\"" + listViewFolder.SelectedItems[0].SubItems[0].Text + "\"");
                     }
                     else
                     {
@@ -749,6 +750,10 @@ namespace EasyFNSearch
                         brControl,                                  //表示に使用するブラシ
                         rect,                                       //表示に使用する四角
                         f);                                         //文字の配置
+
+            brControl.Dispose();
+            brControlText.Dispose();
+            f.Dispose();
         }
 
         /// <summary>
@@ -838,7 +843,7 @@ namespace EasyFNSearch
                 Assembly assembly = Assembly.GetExecutingAssembly();
                 // The resource name is the assembly name followed by the file name; if the name
                 // does not match, the stream is null and the reader constructor throws.
-                StreamReader reader = new StreamReader(assembly.GetManifestResourceStream(assembly.GetName().Name + ".Usage.txt"), Encoding.UTF8);
+                using StreamReader reader = new StreamReader(assembly.GetManifestResourceStream(assembly.GetName().Name + ".Usage.txt"), Encoding.UTF8);
                 Setting.formUsage = new FormUsage(reader.ReadToEnd());
                 Setting.formUsage.Show();
             }
@@ -860,7 +865,7 @@ namespace EasyFNSearch
             if (Setting.formAboutSearchStr == null)
             {
                 Assembly assembly = Assembly.GetExecutingAssembly();
-                StreamReader reader = new StreamReader(assembly.GetManifestResourceStream(assembly.GetName().Name + ".AboutSearchStr.txt"), Encoding.UTF8);
+                using StreamReader reader = new StreamReader(assembly.GetManifestResourceStream(assembly.GetName().Name + ".AboutSearchStr.txt"), Encoding.UTF8);
                 Setting.formAboutSearchStr = new FormAboutSearchStr(reader.ReadToEnd());
                 Setting.formAboutSearchStr.Show();
             }
@@ -892,7 +897,7 @@ namespace EasyFNSearch
                 return;
             }
 
-            FormOption frmOption = new FormOption();
+            using FormOption frmOption = new FormOption();
             frmOption.ShowDialog(this);
 
             UnLockClipboardMonitor();
@@ -960,7 +965,7 @@ namespace EasyFNSearch
             //ドロップリストの値をリストビューに復帰する
             OneFolderGroupFromListView(Setting.folderGroupIndexCurrent);
 
-            FormMoveGroup frmMove = new FormMoveGroup();
+            using FormMoveGroup frmMove = new FormMoveGroup();
             frmMove.ShowDialog();
 
             //ドロップリストの値をリストビューに復帰する
@@ -995,7 +1000,7 @@ namespace EasyFNSearch
             string fileName;
 
             // SaveFileDialogクラスのインスタンスを作成
-            SaveFileDialog sfd = new SaveFileDialog();
+            using SaveFileDialog sfd = new SaveFileDialog();
             sfd.InitialDirectory = Setting.saveCSV_Folder;
             sfd.Title = "検索結果を保存";
             sfd.Filter = "CSVファイル (*.CSV)|*.CSV|すべてのファイル (*.*)|*.*";

@@ -1119,7 +1119,19 @@ namespace EasyFNSearch
             // The file list is stored in file-drop format, so a paste in the shell copies the
             // files.
             dataObject.SetData(DataFormats.FileDrop, true, fnlist);
-            Clipboard.SetDataObject(dataObject);
+            try
+            {
+                Clipboard.SetDataObject(dataObject);
+            }
+            catch (Exception)
+            {
+                toolStripStatusLabel2.Text = "クリップボードへコピーできませんでした。";
+                toolStripStatusLabel2.ToolTipText = toolStripStatusLabel2.Text;
+
+                Setting.copingToClipboardFlag = false;
+
+                return;
+            }
 
             toolStripStatusLabel2.Text = fnlist.Length.ToString()
                 + "個のファイルをクリップボードにコピーしました。";

@@ -95,8 +95,8 @@ namespace EasyFNSearch
                 int index = -1;
                 for (int i = 0; i < newPathList.Count; i++)
                 {
-                    // Each list item removes at most one match from the new paths, so the same
-                    // path pasted twice can still be added once.
+                    // Each list item removes every match from the new paths, so a path already
+                    // in the list is not added again however often it is pasted.
                     if (items.Text.ToLower() == newPathList[i].ToLower())
                     {
                         index = i;
@@ -107,7 +107,7 @@ namespace EasyFNSearch
                 if (index >= 0)
                 {
                     items.Selected = true;
-                    newPathList.RemoveAt(index);
+                    newPathList.RemoveAll(path => path.ToLower() == items.Text.ToLower());
                 }
             }
 
@@ -661,11 +661,14 @@ namespace EasyFNSearch
 
         private void BackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            // DoWork runs on a worker thread; these lines change controls from that thread.
+            // DoWork runs on a worker thread, so the controls are changed on the UI thread.
             Setting.ErrorList.Clear();
             Setting.newErrorListFlag = true;
-            buttonErrorLog.Enabled = false;
-            toolTipError.Active = false;
+            this.Invoke(new Action(() =>
+            {
+                buttonErrorLog.Enabled = false;
+                toolTipError.Active = false;
+            }));
 
             var param = (SearchParams)e.Argument;
             // The result is false when the search was stopped with the break button;
