@@ -234,6 +234,9 @@ namespace EasyFNSearch {
             if (disposing && (components != null)) {
                 components.Dispose();
             }
+            if (disposing) {
+                this.closeTimer.Dispose();
+            }
             base.Dispose(disposing);
         }
 

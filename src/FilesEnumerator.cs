@@ -165,14 +165,15 @@ namespace EasyFNSearch {
 		}
 
 		/// <summary>
-		/// Reset closes the handle but leaves the field set, so a later MoveNext continues on the
-		/// closed handle instead of reopening.
+		/// Reset closes the handle and clears the field, so a later MoveNext opens the search
+		/// again from the start.
 		/// </summary>
 		public void Reset() {
 			_current = null;
 			if (_findHandle != null && !_findHandle.IsInvalid && !_findHandle.IsClosed) {
 				_findHandle.Dispose();
 			}
+			_findHandle = null;
 		}
 
 		public void Dispose() {

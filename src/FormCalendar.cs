@@ -118,8 +118,8 @@ namespace EasyFNSearch
         /// <summary>
         /// Detects a double click. The first press starts timing. A second press accepts only when
         /// 50 to 300 ms have passed. A gap of one second or more restarts timing from this press.
-        /// Any other gap drops back to phase 0. Seconds and Milliseconds are components, not
-        /// totals, so 1.1 s gives Seconds 1 and counts as a restart.
+        /// Any other gap drops back to phase 0. The gap is compared in total seconds, so 1.1 s and
+        /// 60.1 s both count as a restart.
         /// </summary>
         private void MonthCalendar1_MouseDown(object sender, MouseEventArgs e)
         {
@@ -131,11 +131,11 @@ namespace EasyFNSearch
             else if (phase == 1)
             {
                 timeSpan = DateTime.Now - timeStart;
-                if (timeSpan.Seconds > 0)
+                if (timeSpan.TotalSeconds >= 1)
                 {
                     timeStart = DateTime.Now;   //0秒でないとき判定開始時刻を更新
                 }
-                else if (timeSpan.Seconds == 0 && timeSpan.Milliseconds >= durationMin.Milliseconds && timeSpan.Milliseconds <= durationMax.Milliseconds)
+                else if (timeSpan.TotalSeconds < 1 && timeSpan.Milliseconds >= durationMin.Milliseconds && timeSpan.Milliseconds <= durationMax.Milliseconds)
                 {
                     ProcessEnding();
                 }

@@ -286,6 +286,11 @@ namespace EasyFNSearch
             // Opens no folder when the path cannot be parsed (exception) or has no parent, as with
             // a drive root. The status message is shown instead.
             string itemFullPath = listViewError.SelectedItems[0].Text;
+            // A trailing "*" is dropped, as in CheckOpenFolder, before the parent is looked up.
+            if (itemFullPath.EndsWith("*"))
+            {
+                itemFullPath = itemFullPath.Substring(0, itemFullPath.Length - 1);
+            }
             string parentFullPath = string.Empty;
             DirectoryInfo di;
 

@@ -354,6 +354,7 @@ namespace EasyFNSearch
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && this.components != null) { this.components.Dispose(); }
+			if (disposing) { this.groupToolTip.Dispose(); }
 			base.Dispose(disposing);
 		}
 

@@ -229,7 +229,10 @@ namespace EasyFNSearch
         /// </summary>
         private void StoreExtensionText()
         {
+            // Assigning Text moves the caret to the start, so it is put back for FormClosing.
+            int caret = textBoxExts.SelectionStart;
             textBoxExts.Text = textBoxExts.Text.Trim().ToUpper();
+            textBoxExts.Select(Math.Min(caret, textBoxExts.Text.Length), 0);
             if (textBoxExts.Text == "")
             {
                 Setting.ExtensionList.Clear();
@@ -245,7 +248,7 @@ namespace EasyFNSearch
             text = text.Trim();
             Regex reges = new Regex(@"\s+", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             string[] strs = reges.Split(text);
-            if (strs == null || strs.Length == 0)
+            if (text == "" || strs == null || strs.Length == 0)
             {
                 Setting.ExtensionList.Clear();
                 return;

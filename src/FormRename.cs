@@ -36,8 +36,8 @@ namespace EasyFNSearch
             // ツールチップの設定
             toolTip1.ShowAlways = true;
             toolTip1.UseFading = true;
-            toolTip1.AutoPopDelay = 3000;           // デフォルトの初期値は 5000
             toolTip1.AutomaticDelay = 500;          // デフォルトの初期値のまま
+            toolTip1.AutoPopDelay = 3000;           // デフォルトの初期値は 5000
             toolTip1.InitialDelay = 500;            // デフォルトの初期値は 500
             toolTip1.ReshowDelay = 500;             // デフォルトの初期値は InitialDelayの1/5の時間
         }

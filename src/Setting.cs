@@ -27,7 +27,7 @@
          internal static bool bootCancel = false;
          
          // Scale
-         internal static readonly float DpiScale = new System.Windows.Forms.Form().CreateGraphics().DpiX / 96f; // 100%=96, 125%=120, 150%=144
+         internal static readonly float DpiScale = GetDpiScale(); // 100%=96, 125%=120, 150%=144
          
          // 設定ファイル読み込みエラーフラグ
          internal static InfState infState = InfState.Old;
@@ -561,6 +561,18 @@
                  sb.Append(c);
              }
              return sb.ToString();
+         }
+         
+         /// <summary>
+         /// The form and its graphics serve only to read the DPI, so both are released at once.
+         /// </summary>
+         private static float GetDpiScale()
+         {
+             using (var form = new System.Windows.Forms.Form())
+             using (Graphics graphics = form.CreateGraphics())
+             {
+                 return graphics.DpiX / 96f;
+             }
          }
      }
  }

@@ -18,13 +18,18 @@
          [DllImport("user32.dll")]
          private static extern IntPtr GetDC(IntPtr hWnd);
          
+         [DllImport("user32.dll")]
+         private static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
+         
          [DllImport("gdi32.dll")]
          private static extern int GetDeviceCaps(IntPtr hdc, int nIndex);
          
          internal static float GetScreenScale()
          {
-             // The screen DC from GetDC is never released.
-             int DPI = GetDeviceCaps(GetDC(IntPtr.Zero), LOGPIXELSX); //画面のDPIを取得
+             // The screen DC from GetDC is released once the DPI is read.
+             IntPtr hdc = GetDC(IntPtr.Zero);
+             int DPI = GetDeviceCaps(hdc, LOGPIXELSX); //画面のDPIを取得
+             ReleaseDC(IntPtr.Zero, hdc);
              return DPI / 96f;   // 100%=96, 125%=120, 150%=144
          }
          

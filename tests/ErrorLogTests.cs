@@ -28,15 +28,21 @@ namespace EasyFNSearch.Tests
                     Assert.Equal("シンボリック リンクの階層が多すぎるため、名前を解決できません。", error.Message);
                     Assert.True(app.Rows.Count > 1, "each level of the link is searched");
 
+                    // A row may end in the search wildcard; its folder is opened without it.
+                    Setting.ErrorList.Add(new ErrorResult(dir.Column("sub") + "*", "x"));
                     bool openFolder = false;
                     app.When<FormErrorList>(f =>
                     {
                         ListView list = App.Field<ListView>(f, "listViewError");
-                        list.Items[0].Selected = true;
+                        list.Items.Cast<ListViewItem>().First(item => item.Text == error.PathName).Selected = true;
                         App.RaiseOpening(App.Field<ContextMenuStrip>(f, "contextMenuStripView"));
                         openFolder = App.Field<ToolStripMenuItem>(f, "toolStripMenuItemOpenFolder").Enabled;
                         App.Field<ToolStripMenuItem>(f, "ToolStripMenuItemCopyTable").PerformClick();
                         App.Field<ToolStripMenuItem>(f, "ToolStripMenuItemFolderProperty").PerformClick();
+                        list.SelectedItems.Clear();
+                        list.Items.Cast<ListViewItem>().First(item => item.Text.EndsWith("*")).Selected = true;
+                        App.RaiseOpening(App.Field<ContextMenuStrip>(f, "contextMenuStripView"));
+                        App.Field<ToolStripMenuItem>(f, "toolStripMenuItemOpenFolder").PerformClick();
                         f.Close();
                     });
                     app.Get<Button>("buttonErrorLog").PerformClick();
@@ -44,6 +50,7 @@ namespace EasyFNSearch.Tests
                     Assert.True(openFolder);
                     Assert.Equal("\"" + error.PathName + "\"\t\"" + error.Message + "\"\r\n", Clipboard.GetText());
                     Assert.Contains("SHObjectProperties " + error.PathName, File.ReadAllText(log));
+                    Assert.Contains("explorer.exe /select," + dir.Column("sub") + "\n", File.ReadAllText(log));
                     Environment.SetEnvironmentVariable("STUB_LOG", null);
                     app.Close();
                 }
