@@ -135,7 +135,7 @@ namespace EasyFNSearch
                 {
                     timeStart = DateTime.Now;   //0秒でないとき判定開始時刻を更新
                 }
-                else if (timeSpan.TotalSeconds < 1 && timeSpan.Milliseconds >= durationMin.Milliseconds && timeSpan.Milliseconds <= durationMax.Milliseconds)
+                else if (timeSpan.Milliseconds >= durationMin.Milliseconds && timeSpan.Milliseconds <= durationMax.Milliseconds)
                 {
                     ProcessEnding();
                 }
