@@ -115,7 +115,7 @@ namespace EasyFNSearch {
 				string msg;
 				// Access denied gets a fixed message; every other code is formatted by the system.
 				if (errorCode == 0x5) {
-					msg = "アクセスが拒否されました";
+					msg = Setting.accessDeniedStr;
 				}
 				else {
 					// Truncate so the buffer holds only this message; it is reused across calls.

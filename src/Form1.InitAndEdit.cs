@@ -1,5 +1,5 @@
 // EasyFNSearch - ファイル名検索ソフト
-//        Form1.cs
+//        Form1.InitAndEdit.cs
 //
 using System;
 using System.Collections.Generic;
@@ -106,11 +106,11 @@ namespace EasyFNSearch
             labelSelectedBytes.Text = "選択 --- B / 合計 --- B";
             // groupNames and folderGroups get fixed slots 0 to 49. Both lists stay the same
             // length, so folderGroupIndexCurrent can index either one.
-            for (int i = 0; i < 50; i++)
+            for (int i = 0; i < Setting.folderGroupMaxCount; i++)
             {
                 Setting.groupNames.Add("");
             }
-            for (int i = 0; i < 50; i++)
+            for (int i = 0; i < Setting.folderGroupMaxCount; i++)
             {
                 Setting.folderGroups.Add(new List<string>());
             }

@@ -415,7 +415,7 @@ namespace EasyFNSearch
             if (size == -2){return -2;}
             // The upper limit is 10 × 1024^4 = 10,995,116,277,760 bytes (10 TB). Anything above it
             // is invalid.
-            if (size < 0 || size > 10995116277760)
+            if (size < 0 || size > Setting.MaxFileSize)
             {
                 return -2;
             }

@@ -546,7 +546,7 @@ namespace EasyFNSearch
             SHFILEOPSTRUCT fileOp = new SHFILEOPSTRUCT
             {
                 hwnd = Handle,
-                wFunc = 0x0003, // FO_DELETE
+                wFunc = FO_DELETE,
                 pTo = null,
                 fAnyOperationsAborted = false,
                 hNameMappings = IntPtr.Zero,
@@ -554,11 +554,11 @@ namespace EasyFNSearch
             };
             if (str == "Shift")
             {
-                fileOp.fFlags = 0x0010; // FOF_NOCONFIRMATION
+                fileOp.fFlags = FOF_NOCONFIRMATION;
             }
             else
             {
-                fileOp.fFlags = 0x0050; // FOF_ALLOWUNDO | FOF_NOCONFIRMATION
+                fileOp.fFlags = FOF_ALLOWUNDO | FOF_NOCONFIRMATION;
             }
 
             List<int> indexList = new List<int>();
@@ -1003,62 +1003,62 @@ namespace EasyFNSearch
 
             // ファイル情報を更新する
             FileInfo fiDT = new FileInfo(renameFN);
-            lvi.SubItems[1].Text = fiDT.Name;
-            lvi.SubItems[2].Text = fiDT.Extension;
-            lvi.SubItems[3].Text = string.Format("{0:#,0}", fiDT.Length).PadLeft(20);
-            lvi.SubItems[4].Text = fiDT.LastWriteTime.ToString(
+            lvi.SubItems[(int)Col.File].Text = fiDT.Name;
+            lvi.SubItems[(int)Col.Ext].Text = fiDT.Extension;
+            lvi.SubItems[(int)Col.Size].Text = string.Format("{0:#,0}", fiDT.Length).PadLeft(20);
+            lvi.SubItems[(int)Col.Update].Text = fiDT.LastWriteTime.ToString(
                 "yyyy" + @"\/" + "MM" + @"\/" + "dd" +
                 @" " + "HH" + @"\:" + "mm");
-            lvi.SubItems[5].Text = fiDT.CreationTime.ToString(
+            lvi.SubItems[(int)Col.Create].Text = fiDT.CreationTime.ToString(
                 "yyyy" + @"\/" + "MM" + @"\/" + "dd" +
                 @" " + "HH" + @"\:" + "mm");
-            lvi.SubItems[6].Text = fiDT.LastAccessTime.ToString(
+            lvi.SubItems[(int)Col.Access].Text = fiDT.LastAccessTime.ToString(
                 "yyyy" + @"\/" + "MM" + @"\/" + "dd" +
                 @" " + "HH" + @"\:" + "mm");
             if (((FileAttributes)fiDT.Attributes & FileAttributes.System) ==
                 FileAttributes.System)
             {
-                lvi.SubItems[7].Text = "S";
+                lvi.SubItems[(int)Col.S].Text = "S";
             }
             else
             {
-                lvi.SubItems[7].Text = "_";
+                lvi.SubItems[(int)Col.S].Text = "_";
             }
             if (((FileAttributes)fiDT.Attributes & FileAttributes.Hidden) ==
                 FileAttributes.Hidden)
             {
-                lvi.SubItems[8].Text = "H";
+                lvi.SubItems[(int)Col.H].Text = "H";
             }
             else
             {
-                lvi.SubItems[8].Text = "_";
+                lvi.SubItems[(int)Col.H].Text = "_";
             }
             if (((FileAttributes)fiDT.Attributes & FileAttributes.ReadOnly) ==
                 FileAttributes.ReadOnly)
             {
-                lvi.SubItems[9].Text = "R";
+                lvi.SubItems[(int)Col.R].Text = "R";
             }
             else
             {
-                lvi.SubItems[9].Text = "_";
+                lvi.SubItems[(int)Col.R].Text = "_";
             }
             if (((FileAttributes)fiDT.Attributes & FileAttributes.Directory) ==
                 FileAttributes.Directory)
             {
-                lvi.SubItems[10].Text = "Di";
+                lvi.SubItems[(int)Col.Di].Text = "Di";
             }
             else
             {
-                lvi.SubItems[10].Text = "_";
+                lvi.SubItems[(int)Col.Di].Text = "_";
             }
             if (((FileAttributes)fiDT.Attributes & FileAttributes.ReparsePoint) ==
                 FileAttributes.ReparsePoint)
             {
-                lvi.SubItems[11].Text = "Rp";
+                lvi.SubItems[(int)Col.Rp].Text = "Rp";
             }
             else
             {
-                lvi.SubItems[11].Text = "_";
+                lvi.SubItems[(int)Col.Rp].Text = "_";
             }
 
             FileEditEnd();

@@ -400,11 +400,11 @@ namespace EasyFNSearch
 
 			++item;
 			itemNames[item] = "listViewError.Columns[].Width";
-			itemNumbers[item] = 2;
+			itemNumbers[item] = Setting.listViewErrorColumnsCount;
 			itemLines[item] = new string[itemNumbers[item]];
 			// This block always has exactly two values. If the stored widths do not hold exactly
 			// two entries, both columns fall back to 200.
-			if(Setting.listViewErrorColumnWidthList.Count == 2)
+			if(Setting.listViewErrorColumnWidthList.Count == Setting.listViewErrorColumnsCount)
 			{
 				for (int i = 0; i < itemNumbers[item]; ++i)
 				{
@@ -510,7 +510,7 @@ namespace EasyFNSearch
 	
 			// Exactly 50 name blocks and then 50 folder blocks are written, one for each group
 			// slot.
-			for (int i = 0; i < 50; ++i)
+			for (int i = 0; i < Setting.folderGroupMaxCount; ++i)
 			{
 				++item;
 				itemNames[item] = "comboBoxGroupName.Items[" + i.ToString() + "]";
@@ -530,7 +530,7 @@ namespace EasyFNSearch
 			}
 
 
-			for (int i = 0; i < 50; ++i)
+			for (int i = 0; i < Setting.folderGroupMaxCount; ++i)
 			{
 				++item;
 				itemNames[item] = "folderGroups[" + i.ToString() + "]";
@@ -747,7 +747,7 @@ namespace EasyFNSearch
 							break;
 						}
 
-						if (linesRead[lineNumberRead].Length > 1000)
+						if (linesRead[lineNumberRead].Length > Setting.ReadTextMaxLength)
 						{
 							failFlag = true;
 							break;

@@ -48,7 +48,7 @@ namespace EasyFNSearch
     public const int FOF_NOCOPYSECURITYATTRIBS = 0x0800;
     
     //ステータスステージを0にした時の検索結果表示エリアの左端座標
-    private readonly int statusLabel1ScaledWidth = (int)Math.Ceiling(280f * Setting.DpiScale);
+    private readonly int statusLabel1ScaledWidth = (int)Math.Ceiling(statusLabel1Width * Setting.DpiScale);
     private const int statusLabel1Width = 280;
     public const string MessageHeader = "検索中… ";
     public const string MessageFooter = "個発見";

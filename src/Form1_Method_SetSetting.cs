@@ -479,7 +479,7 @@ namespace EasyFNSearch
 							}
 							// Group indexes run from 0 to 49, matching the 50 group name and
 							// folder group items.
-							if ( num1 < 0 || num1 >= 50 )
+							if ( num1 < 0 || num1 >= Setting.folderGroupMaxCount )
 							{
 								continue;	// 次のforループの要素へ移動
 							}
@@ -567,7 +567,7 @@ namespace EasyFNSearch
 
 						// ListView Error Column Width
 						case ConfigName.listViewErrorColumnsWidth:
-							if ( subItemCounts[j] != 2 )
+							if ( subItemCounts[j] != Setting.listViewErrorColumnsCount )
 							{
 								continue;	// 次のforループの要素へ移動
 							}
@@ -579,7 +579,7 @@ namespace EasyFNSearch
 								// widths; a bad value is stored as 200 in its position, and the
 								// item is still marked as not loaded.
 								Setting.listViewErrorColumnWidthList.Clear();
-								for ( int i=0; i<2; i++ )
+								for ( int i=0; i<Setting.listViewErrorColumnsCount; i++ )
 								{
 									if ( int.TryParse(subItems[j][i], out num1) == false )
 									{
@@ -826,7 +826,7 @@ namespace EasyFNSearch
 						case ConfigName.ext:
 							// One to 500 extensions are required; a missing or failed extension
 							// item also clears loadExtSuccess after the loop.
-							if ( subItemCounts[j] <= 0 || subItemCounts[j] > 500 )
+							if ( subItemCounts[j] <= 0 || subItemCounts[j] > Setting.ExtensionsMaxCount )
 							{
 								loadExtSuccess = false;
 								continue;	// 次のforループの要素へ移動
@@ -845,7 +845,7 @@ namespace EasyFNSearch
 									// Each extension is trimmed and upper-cased before its length
 									// is checked; for example " txt " becomes "TXT".
 									sb.Append(subItems[j][i].Trim().ToUpper());
-									if ( sb.Length==0 || sb.Length>20 )
+									if ( sb.Length==0 || sb.Length>Setting.MaxExtensionLength )
 									{
 										loadExtSuccess = false;
 										break;

@@ -18,8 +18,8 @@ namespace EasyFNSearch
         /// Both arrays are static and sized for the two columns; ColumnClick indexes them by column
         /// number.
         /// </summary>
-        internal static string[] columnHeaderName = new string[2];
-        internal static SortOrder[] columnSortOrder = new SortOrder[2];
+        internal static string[] columnHeaderName = new string[Setting.listViewErrorColumnsCount];
+        internal static SortOrder[] columnSortOrder = new SortOrder[Setting.listViewErrorColumnsCount];
 
         private IContainer components;
         private TableLayoutPanel tableLayoutPanel1;

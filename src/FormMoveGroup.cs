@@ -26,7 +26,7 @@ namespace EasyFNSearch
 			this.Size = rect.Size;
 
 			// グループ一覧の各項目を初期化
-			this.listViewGroupName.Columns[0].Width = 40;
+			this.listViewGroupName.Columns[0].Width = Setting.listViewGroupNameColumn0Width;
 			// A stored width below 5 is treated as unset, and the designer width is kept.
 			if (Setting.listViewGroupNameColumn1Width >= 5)
 			{

@@ -257,7 +257,7 @@ namespace EasyFNSearch
             // Iterates backwards so RemoveAt doesn't shift the items still to be checked.
             for (int i = extensions.Count - 1; i >= 0; i--)
             {
-                if (extensions[i].Length > 20)
+                if (extensions[i].Length > Setting.MaxExtensionLength)
                 {
                     extensions.RemoveAt(i);
                 }

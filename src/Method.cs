@@ -86,7 +86,7 @@ namespace EasyFNSearch
             {
                 // Once the limit is reached, rows still in the batch are dropped rather than
                 // shown, so the list never grows past the cap.
-                if (Setting.findTotalCount >= 20000)
+                if (Setting.findTotalCount >= Setting.MaxFindCount)
                 {
                     items.Clear();
                     findFolderCount = 0;
@@ -129,7 +129,7 @@ namespace EasyFNSearch
                 // The limit is checked before each entry. Only the first caller to see it sets the
                 // message. Deeper recursion levels then return through the searchBreak branch
                 // below.
-                if (Setting.findTotalCount >= 20000 && !Setting.searchBreak)
+                if (Setting.findTotalCount >= Setting.MaxFindCount && !Setting.searchBreak)
                 {
                     Setting.searchBreak = true;
                     Setting.commentAfterSearch = "発見数が制限を超えたので、検索を中断しました。";
@@ -146,7 +146,7 @@ namespace EasyFNSearch
                 {
                     if (items.Count > 0)
                     {
-                        if (Setting.findTotalCount >= 20000)
+                        if (Setting.findTotalCount >= Setting.MaxFindCount)
                         {
                             items.Clear();
                             findFolderCount = 0;
@@ -498,7 +498,7 @@ namespace EasyFNSearch
                 if (Setting.timerTick)
                 {
                     Setting.timerTick = false;
-                    while (Setting.progressBusy) System.Threading.Thread.Sleep(50);
+                    while (Setting.progressBusy) System.Threading.Thread.Sleep(Setting.SleepInterval);
 
                     // animeNum cycles through 0 to 3 and is passed as the progress percentage to
                     // drive the busy animation.
@@ -527,7 +527,7 @@ namespace EasyFNSearch
                     {
                         if (items.Count > 0)
                         {
-                            if (Setting.findTotalCount >= 20000)
+                            if (Setting.findTotalCount >= Setting.MaxFindCount)
                             {
                                 items.Clear();
                                 findFolderCount = 0;
