@@ -60,7 +60,6 @@ namespace EasyFNSearch {
 			IntPtr Arguments);
 
 		private readonly string _fileName;
-		private static string filename;
 		private SafeFindFileHandle _findHandle;
 		private WIN32_FIND_DATA _win32FindData;
 		private FoundFileData _current;
@@ -81,15 +80,9 @@ namespace EasyFNSearch {
 			}
 		}
 
-		private object Current1 {
-			get {
-				return Current;
-			}
-		}
-
 		object IEnumerator.Current {
 			get {
-				return Current1;
+				return Current;
 			}
 		}
 
@@ -129,8 +122,8 @@ namespace EasyFNSearch {
 				}
 				// A trailing "*" is the search wildcard; it is dropped so the error names the
 				// folder itself, e.g. "C:\Data\*" becomes "C:\Data\".
-				filename = _fileName.EndsWith("*") ? _fileName.Substring(0, _fileName.Length - 1) : _fileName;
-				Setting.ErrorList.Add(new ErrorResult(filename, msg));
+				string folderName = _fileName.EndsWith("*") ? _fileName.Substring(0, _fileName.Length - 1) : _fileName;
+				Setting.ErrorList.Add(new ErrorResult(folderName, msg));
 
 				return false;
 			}
@@ -159,8 +152,8 @@ namespace EasyFNSearch {
 			if (nextMsg.EndsWith("\r\n")) {
 				nextMsg = nextMsg.Substring(0, nextMsg.Length - 2);
 			}
-			filename = _fileName.EndsWith("*") ? _fileName.Substring(0, _fileName.Length - 1) : _fileName;
-			Setting.ErrorList.Add(new ErrorResult(filename, nextMsg));
+			string nextFolderName = _fileName.EndsWith("*") ? _fileName.Substring(0, _fileName.Length - 1) : _fileName;
+			Setting.ErrorList.Add(new ErrorResult(nextFolderName, nextMsg));
 			return false;
 		}
 

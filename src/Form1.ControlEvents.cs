@@ -673,8 +673,7 @@ namespace EasyFNSearch
             var param = (SearchParams)e.Argument;
             // The result is false when the search was stopped with the break button;
             // RunWorkerCompleted relies on this.
-            var b = Method.SearchAsync(param.sourceFolders, param.regExs, param.searchSize, param.searchSizeRange, param.date1, param.date2);
-            e.Result = b;
+            e.Result = Method.SearchAsync(param.sourceFolders, param.regExs, param.searchSize, param.searchSizeRange, param.date1, param.date2);
         }
 
         private void BackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -822,7 +821,7 @@ namespace EasyFNSearch
                 // ファイル名変更テキストボックスが表示中
                 if (Setting.editingFilenameFlag == true)
                 {
-                    var cursorPosition = new Point(System.Windows.Forms.Cursor.Position.X, System.Windows.Forms.Cursor.Position.Y);
+                    var cursorPosition = System.Windows.Forms.Cursor.Position;
                     // DisplayRectangle is in client coordinates; RectangleToScreen turns it into
                     // screen coordinates so it can be compared with Cursor.Position.
                     Rectangle textBoxPosition = textBoxRename.RectangleToScreen(this.textBoxRename.DisplayRectangle); // 画面上でのTextBoxの表示領域取得
@@ -1094,7 +1093,6 @@ namespace EasyFNSearch
     {
         private readonly int col;
         private readonly SortOrder order;
-        private int result;
 
         public ListViewItemComparer()
         {
@@ -1113,7 +1111,7 @@ namespace EasyFNSearch
         /// </summary>
         public int Compare(object x, object y)
         {
-            result = String.Compare(((ListViewItem)x).SubItems[col].Text, ((ListViewItem)y).SubItems[col].Text, true);
+            int result = String.Compare(((ListViewItem)x).SubItems[col].Text, ((ListViewItem)y).SubItems[col].Text, true);
             if (order.Equals(SortOrder.Ascending)) { return result; }
             else if (order.Equals(SortOrder.Descending)) { return result * -1; }
             else { return 0; }

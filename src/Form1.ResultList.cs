@@ -1006,16 +1006,10 @@ namespace EasyFNSearch
             lvi.SubItems[(int)Col.File].Text = fiDT.Name;
             lvi.SubItems[(int)Col.Ext].Text = fiDT.Extension;
             lvi.SubItems[(int)Col.Size].Text = string.Format("{0:#,0}", fiDT.Length).PadLeft(20);
-            lvi.SubItems[(int)Col.Update].Text = fiDT.LastWriteTime.ToString(
-                "yyyy" + @"\/" + "MM" + @"\/" + "dd" +
-                @" " + "HH" + @"\:" + "mm");
-            lvi.SubItems[(int)Col.Create].Text = fiDT.CreationTime.ToString(
-                "yyyy" + @"\/" + "MM" + @"\/" + "dd" +
-                @" " + "HH" + @"\:" + "mm");
-            lvi.SubItems[(int)Col.Access].Text = fiDT.LastAccessTime.ToString(
-                "yyyy" + @"\/" + "MM" + @"\/" + "dd" +
-                @" " + "HH" + @"\:" + "mm");
-            if (((FileAttributes)fiDT.Attributes & FileAttributes.System) ==
+            lvi.SubItems[(int)Col.Update].Text = fiDT.LastWriteTime.ToString(@"yyyy\/MM\/dd HH\:mm");
+            lvi.SubItems[(int)Col.Create].Text = fiDT.CreationTime.ToString(@"yyyy\/MM\/dd HH\:mm");
+            lvi.SubItems[(int)Col.Access].Text = fiDT.LastAccessTime.ToString(@"yyyy\/MM\/dd HH\:mm");
+            if ((fiDT.Attributes & FileAttributes.System) ==
                 FileAttributes.System)
             {
                 lvi.SubItems[(int)Col.S].Text = "S";
@@ -1024,7 +1018,7 @@ namespace EasyFNSearch
             {
                 lvi.SubItems[(int)Col.S].Text = "_";
             }
-            if (((FileAttributes)fiDT.Attributes & FileAttributes.Hidden) ==
+            if ((fiDT.Attributes & FileAttributes.Hidden) ==
                 FileAttributes.Hidden)
             {
                 lvi.SubItems[(int)Col.H].Text = "H";
@@ -1033,7 +1027,7 @@ namespace EasyFNSearch
             {
                 lvi.SubItems[(int)Col.H].Text = "_";
             }
-            if (((FileAttributes)fiDT.Attributes & FileAttributes.ReadOnly) ==
+            if ((fiDT.Attributes & FileAttributes.ReadOnly) ==
                 FileAttributes.ReadOnly)
             {
                 lvi.SubItems[(int)Col.R].Text = "R";
@@ -1042,7 +1036,7 @@ namespace EasyFNSearch
             {
                 lvi.SubItems[(int)Col.R].Text = "_";
             }
-            if (((FileAttributes)fiDT.Attributes & FileAttributes.Directory) ==
+            if ((fiDT.Attributes & FileAttributes.Directory) ==
                 FileAttributes.Directory)
             {
                 lvi.SubItems[(int)Col.Di].Text = "Di";
@@ -1051,7 +1045,7 @@ namespace EasyFNSearch
             {
                 lvi.SubItems[(int)Col.Di].Text = "_";
             }
-            if (((FileAttributes)fiDT.Attributes & FileAttributes.ReparsePoint) ==
+            if ((fiDT.Attributes & FileAttributes.ReparsePoint) ==
                 FileAttributes.ReparsePoint)
             {
                 lvi.SubItems[(int)Col.Rp].Text = "Rp";

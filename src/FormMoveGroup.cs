@@ -49,7 +49,7 @@ namespace EasyFNSearch
 				{
 					list.Add(string.Copy(item));
 				}
-				this.folderGroups.Add(new List<string>(list));
+				this.folderGroups.Add(list);
 			}
 
 			this.listViewGroupName.Items.Clear();

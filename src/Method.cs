@@ -555,7 +555,7 @@ namespace EasyFNSearch
         /// </summary>
         internal static string CopySelectedItemsToCSV(ListView listView)
         {
-            StringBuilder sb = new StringBuilder() { Length = 0 };
+            StringBuilder sb = new StringBuilder();
             int imax = listView.Columns.Count;
 
             foreach (ListViewItem item in listView.SelectedItems)
