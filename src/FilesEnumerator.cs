@@ -31,7 +31,7 @@ namespace EasyFNSearch {
 
 		private const int ERROR_NO_MORE_FILES = 0x12;
 		private const uint FORMAT_MESSAGE_FROM_SYSTEM = 0x00001000;
-		private readonly StringBuilder messageB = new StringBuilder(255);
+		private readonly StringBuilder messageBuffer = new StringBuilder(255);
 
 		[DllImport("kernel32.dll", EntryPoint = "FindFirstFileEx", CharSet = CharSet.Unicode, SetLastError = true)]
 		internal static extern SafeFindFileHandle FindFirstFileEx(
@@ -112,9 +112,9 @@ namespace EasyFNSearch {
 				}
 				else {
 					// Truncate so the buffer holds only this message; it is reused across calls.
-					messageB.Length = 0;
-					_ = FormatMessage(FORMAT_MESSAGE_FROM_SYSTEM, IntPtr.Zero, (uint)errorCode, 0, messageB, messageB.Capacity, IntPtr.Zero);
-					msg = messageB.ToString();
+					messageBuffer.Length = 0;
+					_ = FormatMessage(FORMAT_MESSAGE_FROM_SYSTEM, IntPtr.Zero, (uint)errorCode, 0, messageBuffer, messageBuffer.Capacity, IntPtr.Zero);
+					msg = messageBuffer.ToString();
 					// System messages end with a line break, which would show in the error list.
 					if (msg.EndsWith("\r\n")) {
 						msg = msg.Substring(0, msg.Length - 2);
@@ -146,9 +146,9 @@ namespace EasyFNSearch {
 				return false;
 			}
 
-			messageB.Length = 0;
-			_ = FormatMessage(FORMAT_MESSAGE_FROM_SYSTEM, IntPtr.Zero, (uint)errorCode, 0, messageB, messageB.Capacity, IntPtr.Zero);
-			string nextMsg = messageB.ToString();
+			messageBuffer.Length = 0;
+			_ = FormatMessage(FORMAT_MESSAGE_FROM_SYSTEM, IntPtr.Zero, (uint)errorCode, 0, messageBuffer, messageBuffer.Capacity, IntPtr.Zero);
+			string nextMsg = messageBuffer.ToString();
 			if (nextMsg.EndsWith("\r\n")) {
 				nextMsg = nextMsg.Substring(0, nextMsg.Length - 2);
 			}

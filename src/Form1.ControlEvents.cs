@@ -1023,7 +1023,7 @@ namespace EasyFNSearch
             if (Setting.searchingFlag || // 検索中
                 Setting.deletingFileFlag || // 削除中
                 Setting.savingFileFlag || // コピー中
-                Setting.copingToClipboardFlag || // クリップボードにコピー中
+                Setting.copyingToClipboardFlag || // クリップボードにコピー中
                 Setting.openingFormAsDialogFlag) // ダイアログを開いている時は起動を抑制する
             {
                 e.Cancel = true;

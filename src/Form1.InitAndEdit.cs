@@ -68,7 +68,7 @@ namespace EasyFNSearch
         /// <summary>
         /// 検索処理用バックグラウンドプロセス準備.
         /// </summary>
-        private void InitializeBackgoundWorker()
+        private void InitializeBackgroundWorker()
         {
             backgroundWorker.WorkerReportsProgress = true;
             // Cancellation is turned off, so calling CancelAsync on this worker throws
@@ -638,8 +638,8 @@ namespace EasyFNSearch
             {
                 case "text":
                     // Undo is offered only for text boxes. For combo boxes it is always disabled.
-                    TextBox hWnd = (TextBox)this.ActiveControl;
-                    if (hWnd.CanUndo == true)
+                    TextBox txtBox = (TextBox)this.ActiveControl;
+                    if (txtBox.CanUndo == true)
                     {
                         menuItemUndo.Enabled = true;
                     }
@@ -649,14 +649,14 @@ namespace EasyFNSearch
                     }
                     // With empty text nothing can be selected, so all selection commands are
                     // disabled.
-                    if (hWnd.Text == string.Empty)
+                    if (txtBox.Text == string.Empty)
                     {
                         menuItemCut.Enabled = false;
                         menuItemCopy.Enabled = false;
                         menuItemDelete.Enabled = false;
                         menuItemAllSelect.Enabled = false;
                     }
-                    else if (hWnd.SelectedText == string.Empty)
+                    else if (txtBox.SelectedText == string.Empty)
                     {
                         menuItemCut.Enabled = false;
                         menuItemCopy.Enabled = false;
@@ -670,7 +670,7 @@ namespace EasyFNSearch
                         menuItemDelete.Enabled = true;
                         // When the whole text is already selected, Select All has nothing to add
                         // and is disabled.
-                        if (hWnd.SelectedText.Length == hWnd.Text.Length)
+                        if (txtBox.SelectedText.Length == txtBox.Text.Length)
                         {
                             menuItemAllSelect.Enabled = false;
                         }
@@ -725,16 +725,16 @@ namespace EasyFNSearch
                     break;
                 case "combo":
                 case "comboGroup":
-                    ComboBox hWndCom = (ComboBox)this.ActiveControl;
+                    ComboBox comBox = (ComboBox)this.ActiveControl;
                     menuItemUndo.Enabled = false;
-                    if (hWndCom.Text == string.Empty)
+                    if (comBox.Text == string.Empty)
                     {
                         menuItemCut.Enabled = false;
                         menuItemCopy.Enabled = false;
                         menuItemDelete.Enabled = false;
                         menuItemAllSelect.Enabled = false;
                     }
-                    else if (hWndCom.SelectedText == string.Empty)
+                    else if (comBox.SelectedText == string.Empty)
                     {
                         menuItemCut.Enabled = false;
                         menuItemCopy.Enabled = false;
@@ -746,7 +746,7 @@ namespace EasyFNSearch
                         menuItemCut.Enabled = true;
                         menuItemCopy.Enabled = true;
                         menuItemDelete.Enabled = true;
-                        if (hWndCom.SelectedText.Length == hWndCom.Text.Length)
+                        if (comBox.SelectedText.Length == comBox.Text.Length)
                         {
                             menuItemAllSelect.Enabled = false;
                         }
@@ -817,8 +817,8 @@ namespace EasyFNSearch
             switch (kind)
             {
                 case "text":
-                    TextBox hWnd = (TextBox)this.ActiveControl;
-                    if (hWnd.CanUndo == true)
+                    TextBox txtBox = (TextBox)this.ActiveControl;
+                    if (txtBox.CanUndo == true)
                     {
                         menuItemContextEdit_Undo.Enabled = true;
                     }
@@ -826,14 +826,14 @@ namespace EasyFNSearch
                     {
                         menuItemContextEdit_Undo.Enabled = false;
                     }
-                    if (hWnd.Text == string.Empty)
+                    if (txtBox.Text == string.Empty)
                     {
                         menuItemContextEdit_Cut.Enabled = false;
                         menuItemContextEdit_Copy.Enabled = false;
                         menuItemContextEdit_Delete.Enabled = false;
                         menuItemContextEdit_SelectAll.Enabled = false;
                     }
-                    else if (hWnd.SelectedText == string.Empty)
+                    else if (txtBox.SelectedText == string.Empty)
                     {
                         menuItemContextEdit_Cut.Enabled = false;
                         menuItemContextEdit_Copy.Enabled = false;
@@ -845,7 +845,7 @@ namespace EasyFNSearch
                         menuItemContextEdit_Cut.Enabled = true;
                         menuItemContextEdit_Copy.Enabled = true;
                         menuItemContextEdit_Delete.Enabled = true;
-                        if (hWnd.SelectedText.Length == hWnd.Text.Length)
+                        if (txtBox.SelectedText.Length == txtBox.Text.Length)
                         {
                             menuItemContextEdit_SelectAll.Enabled = false;
                         }
@@ -896,16 +896,16 @@ namespace EasyFNSearch
                     break;
                 case "combo":
                 case "comboGroup":
-                    ComboBox hWndCom = (ComboBox)this.ActiveControl;
+                    ComboBox comBox = (ComboBox)this.ActiveControl;
                     menuItemContextEdit_Undo.Enabled = false;
-                    if (hWndCom.Text == string.Empty)
+                    if (comBox.Text == string.Empty)
                     {
                         menuItemContextEdit_Cut.Enabled = false;
                         menuItemContextEdit_Copy.Enabled = false;
                         menuItemContextEdit_Delete.Enabled = false;
                         menuItemContextEdit_SelectAll.Enabled = false;
                     }
-                    else if (hWndCom.SelectedText == string.Empty)
+                    else if (comBox.SelectedText == string.Empty)
                     {
                         menuItemContextEdit_Cut.Enabled = false;
                         menuItemContextEdit_Copy.Enabled = false;
@@ -917,7 +917,7 @@ namespace EasyFNSearch
                         menuItemContextEdit_Cut.Enabled = true;
                         menuItemContextEdit_Copy.Enabled = true;
                         menuItemContextEdit_Delete.Enabled = true;
-                        if (hWndCom.SelectedText.Length == hWndCom.Text.Length)
+                        if (comBox.SelectedText.Length == comBox.Text.Length)
                         {
                             menuItemContextEdit_SelectAll.Enabled = false;
                         }
@@ -974,7 +974,7 @@ namespace EasyFNSearch
                     // Remove Item is enabled only when the search word combo has text.
                     if (kind == "combo")
                     {
-                        if (string.IsNullOrEmpty(hWndCom.Text) == false)
+                        if (string.IsNullOrEmpty(comBox.Text) == false)
                         {
                             menuItemContext_RemoveItem.Enabled = true;
                         }

@@ -805,7 +805,7 @@ namespace EasyFNSearch
             toolStripStatusLabel1.Text = "検索中…";
             folderName = new List<string>();
 
-            string str2 = "";
+            string subFolderName = "";
 
             toolStripStatusLabel2.Text = "検索フォルダーを確認しています。しばらくお待ちください...";
             toolStripStatusLabel2.ToolTipText = toolStripStatusLabel2.Text;
@@ -870,7 +870,7 @@ namespace EasyFNSearch
                     {
                         if (folderName[i + 1].ToUpper().IndexOf(Method.AddPathSplitter(folderName[i]).ToUpper(), StringComparison.CurrentCulture) == 0)
                         {
-                            str2 = folderName[i + 1];
+                            subFolderName = folderName[i + 1];
                             subFolderFlag = true;
                             // i is not advanced after a removal, because the next entry may also
                             // be under the same parent. For example, {C:\a, C:\a\b, C:\a\c}
@@ -879,7 +879,7 @@ namespace EasyFNSearch
                             folderName.RemoveAt(i + 1);
                             foreach (ListViewItem item in listViewFolder.Items)
                             {
-                                if (str2 == item.Text)
+                                if (subFolderName == item.Text)
                                 {
                                     item.ForeColor = Color.Purple;
                                 }
@@ -981,25 +981,25 @@ namespace EasyFNSearch
         {
             // Clears any text selection before the text is read and the items are rebuilt.
             comboBoxStr.Select(0, 0);
-            string toUpperStrCopy = Method.RemoveDangerString(comboBoxStr.Text);
+            string searchText = Method.RemoveDangerString(comboBoxStr.Text);
 
-            if (toUpperStrCopy != "")
+            if (searchText != "")
             {
                 if (searchList.Count == 0)
                 {
-                    searchList.Add(toUpperStrCopy);
+                    searchList.Add(searchText);
                 }
                 else
                 {
                     //重複する文字列があったら古い方を削除する
                     //検索履歴の最大値を100とする
-                    int index = searchList.IndexOf(toUpperStrCopy);
+                    int index = searchList.IndexOf(searchText);
                     if (index >= 0)
                     {
                         searchList.RemoveAt(index);
                     } 
 
-                    searchList.Insert(0, toUpperStrCopy);
+                    searchList.Insert(0, searchText);
                     if (searchList.Count > 100)
                     {
                         searchList.RemoveAt(100);
@@ -1016,7 +1016,7 @@ namespace EasyFNSearch
             }
             // Writes the cleaned text back after the items are rebuilt, since clearing the items
             // can change the text.
-            comboBoxStr.Text = string.Copy(toUpperStrCopy);
+            comboBoxStr.Text = string.Copy(searchText);
         }
     }
 }

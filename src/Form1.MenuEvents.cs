@@ -103,7 +103,7 @@ namespace EasyFNSearch
         {
             // Printing is refused while a delete, a save, a clipboard copy or another print is
             // running, because those share the result list and the status bar.
-            if (Setting.deletingFileFlag || Setting.savingFileFlag || Setting.copingToClipboardFlag || Setting.printingFileFlag)
+            if (Setting.deletingFileFlag || Setting.savingFileFlag || Setting.copyingToClipboardFlag || Setting.printingFileFlag)
             {
                 return;
             }
@@ -144,12 +144,12 @@ namespace EasyFNSearch
             }
 
             //印刷開始
-            if (this.t != null && this.t.IsAlive)
+            if (this.printThread != null && this.printThread.IsAlive)
             {
                 // A print thread that is still running is aborted, and the UI thread pumps
                 // messages until it has really ended, so two threads never share printFileNames.
-                this.t.Abort();
-                while (this.t.IsAlive)
+                this.printThread.Abort();
+                while (this.printThread.IsAlive)
                 {
                     Application.DoEvents();
                 }
@@ -157,8 +157,8 @@ namespace EasyFNSearch
 
             // Printing runs on its own thread because each print waits for its process to exit,
             // and doing that on the UI thread would freeze the window.
-            this.t = new Thread(new ThreadStart(this.PrintFileThread));
-            this.t.Start();
+            this.printThread = new Thread(new ThreadStart(this.PrintFileThread));
+            this.printThread.Start();
         }
 
         /// <summary>
@@ -282,7 +282,7 @@ namespace EasyFNSearch
         {
             // Renaming is blocked during a search, a delete, a save or a clipboard copy, since
             // each of those changes or reads the result list.
-            if ((Setting.searchingFlag || Setting.deletingFileFlag || Setting.savingFileFlag || Setting.copingToClipboardFlag))
+            if ((Setting.searchingFlag || Setting.deletingFileFlag || Setting.savingFileFlag || Setting.copyingToClipboardFlag))
             {
                 return;
             }
@@ -298,7 +298,7 @@ namespace EasyFNSearch
             // in this method unlocks it again.
             LockClipboardMonitor();
 
-            if (Setting.searchingFlag || Setting.deletingFileFlag || Setting.savingFileFlag || Setting.copingToClipboardFlag)
+            if (Setting.searchingFlag || Setting.deletingFileFlag || Setting.savingFileFlag || Setting.copyingToClipboardFlag)
             {
                 UnLockClipboardMonitor();
                 return;
@@ -538,7 +538,7 @@ namespace EasyFNSearch
             toolStripStatusLabel2.Text = "";
             toolStripStatusLabel2.ToolTipText = toolStripStatusLabel2.Text;
 
-            if (Setting.searchingFlag || Setting.deletingFileFlag || Setting.savingFileFlag || Setting.copingToClipboardFlag || Setting.draggingFileFlag)
+            if (Setting.searchingFlag || Setting.deletingFileFlag || Setting.savingFileFlag || Setting.copyingToClipboardFlag || Setting.draggingFileFlag)
             {
                 // During a busy operation the menu is emptied and the popup cancelled, so no
                 // command can run while the operation is in progress.
@@ -557,7 +557,7 @@ namespace EasyFNSearch
             toolStripStatusLabel2.Text = "";
             toolStripStatusLabel2.ToolTipText = toolStripStatusLabel2.Text;
 
-            if (Setting.searchingFlag || Setting.deletingFileFlag || Setting.savingFileFlag || Setting.copingToClipboardFlag)
+            if (Setting.searchingFlag || Setting.deletingFileFlag || Setting.savingFileFlag || Setting.copyingToClipboardFlag)
             {
                 // Unlike the result menu, this popup is not cancelled; it opens with no items.
                 contextMenuFolder.Items.Clear();
@@ -571,7 +571,7 @@ namespace EasyFNSearch
         {
             // A search cannot start while a size total, a select-all, a delete, a save or a copy
             // is running.
-            if (Setting.summingFileSizeFlag || Setting.selectingAllFileFlag || Setting.deletingFileFlag || Setting.savingFileFlag || Setting.copingToClipboardFlag)
+            if (Setting.summingFileSizeFlag || Setting.selectingAllFileFlag || Setting.deletingFileFlag || Setting.savingFileFlag || Setting.copyingToClipboardFlag)
             {
                 return;
             }
@@ -711,30 +711,30 @@ namespace EasyFNSearch
         /// <param name="e"></param>
         private void TabControl1_DrawItem(object sender, DrawItemEventArgs e)
         {
-            Color clrControl = Color.Black;
+            Color clrText = Color.Black;
             Color indigo = Color.Indigo;
-            Color clrControlText = SystemColors.Control;
+            Color clrBack = SystemColors.Control;
             Color white = Color.White;
 
-            SolidBrush brControl;
-            SolidBrush brControlText;
+            SolidBrush brText;
+            SolidBrush brBack;
 
             // Tab 0 is drawn with black text on the system control colour; every other tab gets
-            // white text on indigo.
+            // indigo text on white.
             if (e.Index == 0)
             {
-                brControl = new SolidBrush(clrControl);
-                brControlText = new SolidBrush(clrControlText);
+                brText = new SolidBrush(clrText);
+                brBack = new SolidBrush(clrBack);
             }
             else
             {
-                brControl = new SolidBrush(indigo);
-                brControlText = new SolidBrush(white);
+                brText = new SolidBrush(indigo);
+                brBack = new SolidBrush(white);
             }
 
             // The whole tab rectangle is filled first, because owner drawing does not paint the
             // background itself.
-            e.Graphics.FillRectangle(brControlText, e.Bounds);
+            e.Graphics.FillRectangle(brBack, e.Bounds);
 
             //タブページのテキストの配置を調整
             StringFormat f = new StringFormat();
@@ -747,12 +747,12 @@ namespace EasyFNSearch
             e.Graphics.DrawString(
                         tabControl1.TabPages[e.Index].Text,
                         tabControl1.Font,                           //表示に使用するフォント
-                        brControl,                                  //表示に使用するブラシ
+                        brText,                                     //表示に使用するブラシ
                         rect,                                       //表示に使用する四角
                         f);                                         //文字の配置
 
-            brControl.Dispose();
-            brControlText.Dispose();
+            brText.Dispose();
+            brBack.Dispose();
             f.Dispose();
         }
 
@@ -782,15 +782,15 @@ namespace EasyFNSearch
         {
             // A drop is ignored while a delete or a clipboard operation is running; the clipboard
             // flag is then raised to block re-entry while the folders are added.
-            if (Setting.deletingFileFlag || Setting.copingToClipboardFlag)
+            if (Setting.deletingFileFlag || Setting.copyingToClipboardFlag)
             {
                 return;
             }
-            Setting.copingToClipboardFlag = true;
+            Setting.copyingToClipboardFlag = true;
             toolStripStatusLabel2.Text = "";
             toolStripStatusLabel2.ToolTipText = toolStripStatusLabel2.Text;
 
-            // Data that is not a file drop returns here with copingToClipboardFlag still set, so
+            // Data that is not a file drop returns here with copyingToClipboardFlag still set, so
             // later drops and copies keep being refused.
             if (!e.Data.GetDataPresent(DataFormats.FileDrop))
             {
@@ -808,7 +808,7 @@ namespace EasyFNSearch
             PasteFolderNames(droppedFiles);
 
             this.Select();
-            Setting.copingToClipboardFlag = false;
+            Setting.copyingToClipboardFlag = false;
             return;
         }
 
@@ -819,7 +819,7 @@ namespace EasyFNSearch
 
             LockClipboardMonitor();
 
-            if (Setting.searchingFlag || Setting.deletingFileFlag || Setting.savingFileFlag || Setting.copingToClipboardFlag)
+            if (Setting.searchingFlag || Setting.deletingFileFlag || Setting.savingFileFlag || Setting.copyingToClipboardFlag)
             {
                 UnLockClipboardMonitor();
                 return;
@@ -891,7 +891,7 @@ namespace EasyFNSearch
 
             LockClipboardMonitor();
 
-            if (Setting.searchingFlag || Setting.deletingFileFlag || Setting.savingFileFlag || Setting.copingToClipboardFlag)
+            if (Setting.searchingFlag || Setting.deletingFileFlag || Setting.savingFileFlag || Setting.copyingToClipboardFlag)
             {
                 UnLockClipboardMonitor();
                 return;
@@ -926,7 +926,7 @@ namespace EasyFNSearch
             }
             LockClipboardMonitor();
 
-            if (Setting.searchingFlag || Setting.deletingFileFlag || Setting.savingFileFlag || Setting.copingToClipboardFlag)
+            if (Setting.searchingFlag || Setting.deletingFileFlag || Setting.savingFileFlag || Setting.copyingToClipboardFlag)
             {
                 UnLockClipboardMonitor();
                 return;
@@ -990,7 +990,7 @@ namespace EasyFNSearch
         {
             // A new save cannot start while a save, a delete or a clipboard copy is running; every
             // exit below lowers savingFileFlag again.
-            if (Setting.deletingFileFlag || Setting.savingFileFlag || Setting.copingToClipboardFlag)
+            if (Setting.deletingFileFlag || Setting.savingFileFlag || Setting.copyingToClipboardFlag)
             {
                 return;
             }
@@ -1051,25 +1051,25 @@ namespace EasyFNSearch
                 System.Text.Encoding enc = System.Text.Encoding.UTF8;
 
                 // ファイルを開く
-                using (StreamWriter sr = new StreamWriter(fileName, false, enc))
+                using (StreamWriter sw = new StreamWriter(fileName, false, enc))
                 {
 
                     for (int i = 0; i < Setting.resultColumnHeaderNames.Length; i++)
                     {
                         // データを書き込む
-                        sr.Write("\"");
+                        sw.Write("\"");
                         // Fields are wrapped in quotes, but quotes inside a field are not doubled,
                         // so a name containing a double quote breaks the CSV field.
-                        sr.Write(Setting.resultColumnHeaderNames[i]);
-                        sr.Write("\"");
+                        sw.Write(Setting.resultColumnHeaderNames[i]);
+                        sw.Write("\"");
                         if (i < Setting.resultColumnHeaderNames.Length - 1)
                         {
-                            sr.Write(",");
+                            sw.Write(",");
                         }
                     }
                     // Lines end with CR LF.
-                    sr.Write("\r");
-                    sr.Write("\n");
+                    sw.Write("\r");
+                    sw.Write("\n");
 
                     //リストビューの中身の順番
                     foreach (ListViewItem item in listViewResult.Items)
@@ -1078,16 +1078,16 @@ namespace EasyFNSearch
                         for (int i = 0; i < item.SubItems.Count; i++)
                         {
                             // データを書き込む
-                            sr.Write("\"");
-                            sr.Write(item.SubItems[i].Text);
-                            sr.Write("\"");
+                            sw.Write("\"");
+                            sw.Write(item.SubItems[i].Text);
+                            sw.Write("\"");
                             if (i < item.SubItems.Count - 1)
                             {
-                                sr.Write(",");
+                                sw.Write(",");
                             }
                         }
-                        sr.Write("\r");
-                        sr.Write("\n");
+                        sw.Write("\r");
+                        sw.Write("\n");
                     }
                 }
                 toolStripStatusLabel2.Text = "検索結果を保存しました。";
@@ -1196,7 +1196,7 @@ namespace EasyFNSearch
             var header = Setting.folderColumnHeaderName;
 
             //▲ソート(Ascending)で表示
-            //▼ソート(Desuending)で表示
+            //▼ソート(Descending)で表示
             if (Setting.folderColumnSortOrder == SortOrder.None)
             {
                 Setting.folderColumnSortOrder = SortOrder.Ascending;                    // ソートの向きを逆にする
@@ -1225,7 +1225,7 @@ namespace EasyFNSearch
             int col = e.Column;
 
             //▲ソート(Ascending)で表示
-            //▼ソート(Desuending)で表示
+            //▼ソート(Descending)で表示
             if (Setting.resultColumnSortOrders[col] == SortOrder.None)
             {
                 Setting.resultColumnSortOrders[col] = SortOrder.Ascending;                                      // ソートの向きを逆にする

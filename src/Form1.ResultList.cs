@@ -102,7 +102,7 @@ namespace EasyFNSearch
             if (!Setting.summingFileSizeFlag &&
                 !Setting.selectingAllFileFlag &&
                 !Setting.deletingFileFlag &&
-                !Setting.copingToClipboardFlag)
+                !Setting.copyingToClipboardFlag)
             {
                 CalcSelectedFileSize();
 
@@ -154,7 +154,7 @@ namespace EasyFNSearch
                 if (!Setting.searchingFlag &&
                     !Setting.deletingFileFlag &&
                     !Setting.savingFileFlag &&
-                    !Setting.copingToClipboardFlag &&
+                    !Setting.copyingToClipboardFlag &&
                     !Setting.draggingFileFlag &&
                     listViewResult.SelectedItems.Count == 1 &&
                     listViewResult.SelectedIndices[0] == prevSelectedIndex &&
@@ -219,18 +219,18 @@ namespace EasyFNSearch
                 if (listViewResult.DoDragDrop(
                     dataObject, DragDropEffects.All) == DragDropEffects.Move)
                 {
-                    bool flag = false;
+                    bool itemRemoved = false;
                     foreach (var item in itemDic.Keys)
                     {
                         if (!File.Exists(item.SubItems[0].Text + item.SubItems[1].Text))
                         {
                             listViewResult.Items.Remove(item);
-                            flag = true;
+                            itemRemoved = true;
                         }
                     }
 
                     // Totals are recalculated only when rows were actually removed.
-                    if (flag)
+                    if (itemRemoved)
                     {
                         CalcAllandSelectedFileSize();
                     }
@@ -417,7 +417,7 @@ namespace EasyFNSearch
                 if (Setting.summingFileSizeFlag ||
                     Setting.selectingAllFileFlag ||
                     Setting.deletingFileFlag ||
-                    Setting.copingToClipboardFlag)
+                    Setting.copyingToClipboardFlag)
                 {
                     return;
                 }
@@ -433,7 +433,7 @@ namespace EasyFNSearch
                 if (Setting.summingFileSizeFlag ||
                     Setting.selectingAllFileFlag ||
                     Setting.deletingFileFlag ||
-                    Setting.copingToClipboardFlag)
+                    Setting.copyingToClipboardFlag)
                 {
                     return;
                 }
@@ -504,7 +504,7 @@ namespace EasyFNSearch
                 Setting.selectingAllFileFlag ||
                 Setting.deletingFileFlag ||
                 Setting.savingFileFlag ||
-                Setting.copingToClipboardFlag)
+                Setting.copyingToClipboardFlag)
             {
                 return;
             }
@@ -1083,25 +1083,25 @@ namespace EasyFNSearch
         #endregion
 
         // クリップボードにコピー
-        #region Event_Copy_ClickBoard_Method
+        #region Event_Copy_Clipboard_Method
 
         // ファイルをクリップボードにコピー
         private void CopyFileToClipboard()
         {
             // Copying is refused while a delete or another clipboard operation is running.
-            if (Setting.deletingFileFlag || Setting.copingToClipboardFlag)
+            if (Setting.deletingFileFlag || Setting.copyingToClipboardFlag)
             {
                 return;
             }
 
-            Setting.copingToClipboardFlag = true;
+            Setting.copyingToClipboardFlag = true;
 
             // Folder rows are deselected so that only files are placed on the clipboard.
             FilesOnlySelection();
 
             if (!CopySelectedFilesToDic(out Dictionary<ListViewItem, string> itemDic, true))
             {
-                Setting.copingToClipboardFlag = false;
+                Setting.copyingToClipboardFlag = false;
 
                 return;
             }
@@ -1122,7 +1122,7 @@ namespace EasyFNSearch
                 toolStripStatusLabel2.Text = "クリップボードへコピーできませんでした。";
                 toolStripStatusLabel2.ToolTipText = toolStripStatusLabel2.Text;
 
-                Setting.copingToClipboardFlag = false;
+                Setting.copyingToClipboardFlag = false;
 
                 return;
             }
@@ -1131,7 +1131,7 @@ namespace EasyFNSearch
                 + "個のファイルをクリップボードにコピーしました。";
             toolStripStatusLabel2.ToolTipText = toolStripStatusLabel2.Text;
 
-            Setting.copingToClipboardFlag = false;
+            Setting.copyingToClipboardFlag = false;
         }
 
         /// <summary>
@@ -1216,21 +1216,21 @@ namespace EasyFNSearch
         #endregion
 
         // クリップボードにコピー
-        #region Event_Copy_ClickBoard
+        #region Event_Copy_Clipboard
 
         // 表形式でクリップボードにコピー
         private void CopyTableToClipboard()
         {
-            if (Setting.deletingFileFlag || Setting.copingToClipboardFlag)
+            if (Setting.deletingFileFlag || Setting.copyingToClipboardFlag)
             {
                 return;
             }
 
-            Setting.copingToClipboardFlag = true;
+            Setting.copyingToClipboardFlag = true;
 
             if (listViewResult.SelectedItems.Count == 0)
             {
-                Setting.copingToClipboardFlag = false;
+                Setting.copyingToClipboardFlag = false;
 
                 return;
             }
@@ -1262,22 +1262,22 @@ namespace EasyFNSearch
                 toolStripStatusLabel2.ToolTipText = toolStripStatusLabel2.Text;
             }
 
-            Setting.copingToClipboardFlag = false;
+            Setting.copyingToClipboardFlag = false;
         }
 
         // フォルダー名をクリップボードにコピー
         private void CopyFolderNamesToClipboard()
         {
-            if (Setting.deletingFileFlag || Setting.copingToClipboardFlag)
+            if (Setting.deletingFileFlag || Setting.copyingToClipboardFlag)
             {
                 return;
             }
 
-            Setting.copingToClipboardFlag = true;
+            Setting.copyingToClipboardFlag = true;
 
             if (listViewFolder.SelectedItems.Count == 0)
             {
-                Setting.copingToClipboardFlag = false;
+                Setting.copyingToClipboardFlag = false;
 
                 return;
             }
@@ -1309,7 +1309,7 @@ namespace EasyFNSearch
                     toolStripStatusLabel2.ToolTipText = toolStripStatusLabel2.Text;
                 }
 
-                Setting.copingToClipboardFlag = false;
+                Setting.copyingToClipboardFlag = false;
 
                 return;
             }
@@ -1335,18 +1335,18 @@ namespace EasyFNSearch
                 toolStripStatusLabel2.ToolTipText = toolStripStatusLabel2.Text;
             }
 
-            Setting.copingToClipboardFlag = false;
+            Setting.copyingToClipboardFlag = false;
         }
 
         // フォルダー名をクリップボードから貼り付け
         private void PasteFolderNamesFromClipboard()
         {
-            if (Setting.deletingFileFlag || Setting.copingToClipboardFlag)
+            if (Setting.deletingFileFlag || Setting.copyingToClipboardFlag)
             {
                 return;
             }
 
-            Setting.copingToClipboardFlag = true;
+            Setting.copyingToClipboardFlag = true;
 
             IDataObject obj = Clipboard.GetDataObject();
 
@@ -1365,7 +1365,7 @@ namespace EasyFNSearch
                 toolStripStatusLabel2.Text = "フォルダー名として貼り付けできませんでした。";
                 toolStripStatusLabel2.ToolTipText = toolStripStatusLabel2.Text;
 
-                Setting.copingToClipboardFlag = false;
+                Setting.copyingToClipboardFlag = false;
 
                 return;
             }
@@ -1380,14 +1380,14 @@ namespace EasyFNSearch
                 toolStripStatusLabel2.Text = "フォルダー名として貼り付けできませんでした。";
                 toolStripStatusLabel2.ToolTipText = toolStripStatusLabel2.Text;
 
-                Setting.copingToClipboardFlag = false;
+                Setting.copyingToClipboardFlag = false;
 
                 return;
             }
 
             PasteFolderNames(folderNames);
 
-            Setting.copingToClipboardFlag = false;
+            Setting.copyingToClipboardFlag = false;
         }
 
         #endregion

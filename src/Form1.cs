@@ -54,7 +54,7 @@ namespace EasyFNSearch
     public const string MessageFooter = "個発見";
     public string loadInfMessage = "";
 
-    public Thread t;
+    public Thread printThread;
 
     public List<string> searchList = new List<string>();
     public List<String> printFileNames = new List<string>();
@@ -234,7 +234,7 @@ namespace EasyFNSearch
       InitializeComponent();
 
       //BackgroundWorkerの初期化
-      InitializeBackgoundWorker();
+      InitializeBackgroundWorker();
 
       //上書きタイマーのインスタンス化とイベントハンドラ登録
       TimerClass.InitializeTimer();
@@ -334,7 +334,7 @@ namespace EasyFNSearch
         Setting.selectingAllFileFlag ||
         Setting.deletingFileFlag ||
         Setting.savingFileFlag ||
-        Setting.copingToClipboardFlag)
+        Setting.copyingToClipboardFlag)
       {
         // While any of these jobs is running the close is refused silently; the user must wait or
         // stop the job first, because closing would tear down controls those jobs still use.
@@ -458,7 +458,7 @@ namespace EasyFNSearch
         Setting.selectingAllFileFlag ||
         Setting.deletingFileFlag ||
         Setting.savingFileFlag ||
-        Setting.copingToClipboardFlag ||
+        Setting.copyingToClipboardFlag ||
         Setting.printingFileFlag)
       {
         // Cancelling here asks Windows to hold off the logoff or shutdown; it is the same list as

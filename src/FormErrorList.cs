@@ -291,7 +291,7 @@ namespace EasyFNSearch
             {
                 itemFullPath = itemFullPath.Substring(0, itemFullPath.Length - 1);
             }
-            string parentFullPath = string.Empty;
+            string selectFullPath = string.Empty;
             DirectoryInfo di;
 
 
@@ -299,7 +299,7 @@ namespace EasyFNSearch
             try
             {
                 di = new DirectoryInfo(itemFullPath);
-                parentFullPath = di.FullName;
+                selectFullPath = di.FullName;
                 di = di.Parent;
             }
             catch (Exception)
@@ -312,7 +312,7 @@ namespace EasyFNSearch
             {
                 // Explorer's "/select," option opens the folder that contains this full path and
                 // highlights the item in it.
-                Process.Start("explorer.exe", "/select,\"" + parentFullPath + "\"");
+                Process.Start("explorer.exe", "/select,\"" + selectFullPath + "\"");
             }
             else
             {

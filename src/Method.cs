@@ -586,10 +586,10 @@ namespace EasyFNSearch
         /// </summary>
         internal static bool IsLikelyDirectory(string pathName)
         {
-            Regex urlPattern = new Regex(
+            Regex pattern = new Regex(
                 @"\A([a-z]\:\\|[a-z]\:(\\[^\\\f\n\r\t\v\x85\p{Zl}\p{Zp}]+)+|\\(\\[^\\\f\n\r\t\v\x85\p{Zl}\p{Zp}]+)+)\z",
                 RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture | RegexOptions.Singleline);
-            if (urlPattern.IsMatch(pathName)) return true;
+            if (pattern.IsMatch(pathName)) return true;
             return false;
         }
 
@@ -600,10 +600,10 @@ namespace EasyFNSearch
         /// </summary>
         internal static string RemoveDangerString(string str)
         {
-            Regex urlPattern = new Regex(
+            Regex pattern = new Regex(
                 @"[\f\n\r\t\v\x85\p{Zl}\p{Zp}]+",
                 RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture | RegexOptions.Singleline);
-            return urlPattern.Replace(str, "");
+            return pattern.Replace(str, "");
         }
 
         /// <summary>
@@ -611,10 +611,10 @@ namespace EasyFNSearch
         /// </summary>
         internal static string RemoveInvalidFileNameString(string str)
         {
-            Regex urlPattern = new Regex(
+            Regex pattern = new Regex(
                 @"[\\/\:\*\?\<\>\|""]+",
                 RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture | RegexOptions.Singleline);
-            return urlPattern.Replace(str, "");
+            return pattern.Replace(str, "");
         }
 
         /// <summary>
@@ -735,14 +735,14 @@ namespace EasyFNSearch
         internal DateTime date1;
         internal DateTime date2;
 
-        internal SearchParams(List<string> sourceFolders0, Regex[] regExs0, long searchSize0, long searchSizeRange0, DateTime date10, DateTime date20)
+        internal SearchParams(List<string> sourceFolders, Regex[] regExs, long searchSize, long searchSizeRange, DateTime date1, DateTime date2)
         {
-            sourceFolders = sourceFolders0;
-            regExs = regExs0;
-            searchSize = searchSize0;
-            searchSizeRange = searchSizeRange0;
-            date1 = date10;
-            date2 = date20;
+            this.sourceFolders = sourceFolders;
+            this.regExs = regExs;
+            this.searchSize = searchSize;
+            this.searchSizeRange = searchSizeRange;
+            this.date1 = date1;
+            this.date2 = date2;
         }
 
     }

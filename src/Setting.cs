@@ -497,7 +497,7 @@
          internal static bool deletingFileFlag = false;      // ファイル削除中フラグ
          internal static bool selectingAllFileFlag = false;  // 全ファイル選択中フラグ
          internal static bool savingFileFlag = false;        // ファイル保存中フラグ
-         internal static bool copingToClipboardFlag = false; // クリップボードへコピー中フラグ
+         internal static bool copyingToClipboardFlag = false; // クリップボードへコピー中フラグ
          internal static bool printingFileFlag = false;      // ファイル印刷中フラグ
          /// <summary>
          /// Asks a running print to stop; it is read while printingFileFlag is set.
