@@ -97,8 +97,7 @@ namespace EasyFNSearch {
             // The text is measured at the label's fixed width, so only the label's height follows
             // the text. The extra scaled pixels leave room below the last wrapped line.
             var measuredLabelSize = this.MeasureMessageText(this.text, this.Font, messageMaxWidth);
-            var messageVerticalMergin = this.Scale(5);
-            label.Size = new Size(messageMaxWidth, measuredLabelSize.Height + messageVerticalMergin);
+            label.Size = new Size(messageMaxWidth, measuredLabelSize.Height + messageVerticalMargin);
             this.ClientSize = new Size(
                 messageMaxWidth + (messageVerticalMargin * 2),
                 label.Height + messageButtonMargin + buttonSize.Height + (messageVerticalMargin * 2)
@@ -156,16 +155,16 @@ namespace EasyFNSearch {
                 return button;
             };
 
-            Button mostLeftButton;
+            Button mostRightButton;
             int buttonMargin = this.Scale(6);
             switch(buttons) {
                 case MessageBoxButtons.OK:
-                    mostLeftButton = RegisterButtonSet("OK",
+                    mostRightButton = RegisterButtonSet("OK",
                         new Point(clientWidth - buttonSize.Width - clientMargin, heightOffset), DialogResult.OK, 0);
                     break;
 
                 case MessageBoxButtons.OKCancel:
-                    mostLeftButton = RegisterButtonSet("キャンセル",
+                    mostRightButton = RegisterButtonSet("キャンセル",
                         new Point(clientWidth - buttonSize.Width - clientMargin, heightOffset), DialogResult.Cancel, 1);
                     RegisterButtonSet("OK",
                         new Point(clientWidth - (buttonSize.Width * 2) - buttonMargin - clientMargin, heightOffset),
@@ -173,7 +172,7 @@ namespace EasyFNSearch {
                     break;
 
                 case MessageBoxButtons.YesNo:
-                    mostLeftButton = RegisterButtonSet("No",
+                    mostRightButton = RegisterButtonSet("No",
                         new Point(clientWidth - buttonSize.Width - clientMargin, heightOffset), DialogResult.No, 1);
                     RegisterButtonSet("Yes",
                         new Point(clientWidth - (buttonSize.Width * 2) - buttonMargin - clientMargin, heightOffset),
@@ -181,7 +180,7 @@ namespace EasyFNSearch {
                     break;
 
                 case MessageBoxButtons.YesNoCancel:
-                    mostLeftButton = RegisterButtonSet("キャンセル",
+                    mostRightButton = RegisterButtonSet("キャンセル",
                         new Point(clientWidth - buttonSize.Width - clientMargin, heightOffset), DialogResult.Cancel, 2);
                     RegisterButtonSet("No",
                         new Point(clientWidth - (buttonSize.Width * 2) - buttonMargin - clientMargin, heightOffset),
@@ -192,7 +191,7 @@ namespace EasyFNSearch {
                     break;
 
                 case MessageBoxButtons.RetryCancel:
-                    mostLeftButton = RegisterButtonSet("キャンセル",
+                    mostRightButton = RegisterButtonSet("キャンセル",
                         new Point(clientWidth - buttonSize.Width - clientMargin, heightOffset), DialogResult.Cancel, 1);
                     RegisterButtonSet("Retry",
                         new Point(clientWidth - (buttonSize.Width * 2) - buttonMargin - clientMargin, heightOffset),
@@ -200,7 +199,7 @@ namespace EasyFNSearch {
                     break;
 
                 case MessageBoxButtons.AbortRetryIgnore:
-                    mostLeftButton = RegisterButtonSet("Ignore",
+                    mostRightButton = RegisterButtonSet("Ignore",
                         new Point(clientWidth - buttonSize.Width - clientMargin, heightOffset), DialogResult.Ignore, 2);
                     RegisterButtonSet("Retry",
                         new Point(clientWidth - (buttonSize.Width * 2) - buttonMargin - clientMargin, heightOffset),
@@ -212,16 +211,16 @@ namespace EasyFNSearch {
 
                 // Any other value falls back to a single OK button.
                 default:
-                    mostLeftButton = RegisterButtonSet("OK",
+                    mostRightButton = RegisterButtonSet("OK",
                         new Point(clientWidth - buttonSize.Width - clientMargin, heightOffset), DialogResult.OK, 0);
                     break;
             }
 
             // These are null when no button carries that result (YesNo has neither), which leaves
             // Enter and Esc unbound at form level.
-            this.AcceptButton = (IButtonControl)list.FirstOrDefault(b => b.DialogResult == DialogResult.OK);
-            this.CancelButton = (IButtonControl)list.FirstOrDefault(b => b.DialogResult == DialogResult.Cancel);
-            return mostLeftButton;
+            this.AcceptButton = list.FirstOrDefault(b => b.DialogResult == DialogResult.OK);
+            this.CancelButton = list.FirstOrDefault(b => b.DialogResult == DialogResult.Cancel);
+            return mostRightButton;
         }
 
         private Size MeasureMessageText(string text, Font font, int maxWidth) {

@@ -246,8 +246,8 @@ namespace EasyFNSearch
             Regex invalidExtensionCharPattern = new Regex(Setting.InvalidExtensionCharPattern, Setting.regexOptions);
             text = invalidExtensionCharPattern.Replace(text, "");
             text = text.Trim();
-            Regex reges = new Regex(@"\s+", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-            string[] strs = reges.Split(text);
+            Regex whitespace = new Regex(@"\s+", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            string[] strs = whitespace.Split(text);
             if (text == "" || strs == null || strs.Length == 0)
             {
                 Setting.ExtensionList.Clear();
@@ -278,7 +278,7 @@ namespace EasyFNSearch
             Setting.ExtensionList.AddRange(dict.Keys);
         }
 
-        private void CopyToClipBoard(string mode)
+        private void CopyToClipboard(string mode)
         {
             if (textBoxExts.SelectedText != "")
             {
@@ -450,12 +450,12 @@ namespace EasyFNSearch
 
         private void MenuItemCopy_Click(object sender, EventArgs e)
         {
-            CopyToClipBoard("copy");
+            CopyToClipboard("copy");
         }
 
         private void MenuItemCut_Click(object sender, EventArgs e)
         {
-            CopyToClipBoard("cut");
+            CopyToClipboard("cut");
         }
 
         private void MenuItemPaste_Click(object sender, EventArgs e)

@@ -91,14 +91,14 @@ namespace EasyFNSearch
         private void ButtonBulkRename_Click(object sender, EventArgs e)
         {
             // デバッグ用の設定
-            ListViewItem location = new ListViewItem(@"C:\");
-            location.Checked = true;
+            ListViewItem item = new ListViewItem(@"C:\");
+            item.Checked = true;
             // Subitems follow the column order: the folder is the item text, then the old name,
             // the new name and the comment.
-            location.SubItems.Add("test.txt");
-            location.SubItems.Add("testEdit.txt");
-            location.SubItems.Add("正常");
-            ListViewRename.Items.Add(location);
+            item.SubItems.Add("test.txt");
+            item.SubItems.Add("testEdit.txt");
+            item.SubItems.Add("正常");
+            ListViewRename.Items.Add(item);
         }
     }
 }
