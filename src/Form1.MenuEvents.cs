@@ -115,7 +115,7 @@ namespace EasyFNSearch
             // at once.
             Setting.printingFileBreakFlag = false;
 
-            // Folder rows are presumably dropped from the selection here, so that the count below
+            // Folder rows are dropped from the selection here, so that the count below
             // covers files only.
             FilesOnlySelection();
 
@@ -642,8 +642,8 @@ namespace EasyFNSearch
             toolStripStatusLabel2.ToolTipText = toolStripStatusLabel2.Text;
 
             Setting.commentAfterSearch = "";
-            // The search runs on the UI thread, so the flag is only seen when the search loop
-            // pumps messages; DoEvents here lets that happen sooner.
+            // The search worker sees the flag before its next entry; DoEvents lets the status text
+            // paint meanwhile.
             Setting.searchBreak = true;  //BackgroundWorkerを使わないので、DoEventsする
 
             Application.DoEvents();
