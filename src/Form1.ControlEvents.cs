@@ -169,7 +169,7 @@ namespace EasyFNSearch
 
         private bool CheckExtension(string fileName)
         {
-            var strBuil = new StringBuilder(120);
+            var strBuilder = new StringBuilder(120);
 
             toolStripStatusLabel2.Text = "";
             toolStripStatusLabel2.ToolTipText = toolStripStatusLabel2.Text;
@@ -193,19 +193,19 @@ namespace EasyFNSearch
             }
 
             // 正規表現パターン作成
-            strBuil.Length = 0;
+            strBuilder.Length = 0;
             foreach (string str in Setting.ExtensionList)
             {
-                strBuil.Append(str).Append("|");
+                strBuilder.Append(str).Append("|");
             }
             // Removes the last "|". The list cannot be empty here because of the check above, so
             // Length is at least 1.
-            strBuil.Remove(strBuil.Length - 1, 1);
+            strBuilder.Remove(strBuilder.Length - 1, 1);
             // Builds \.(ext1|ext2)\z so the match must be at the end of the name. For example,
             // with txt and log, a.txt.bak does not match.
-            strBuil.Insert(0, @"\.(").Append(@")\z");
+            strBuilder.Insert(0, @"\.(").Append(@")\z");
 
-            Regex regex = new Regex(strBuil.ToString(), Setting.regexOptions);
+            Regex regex = new Regex(strBuilder.ToString(), Setting.regexOptions);
 
             // 拡張子が許可されてない場合
             if (!regex.IsMatch(fileName))
@@ -786,8 +786,8 @@ namespace EasyFNSearch
                 Setting.findFolderCount += result.FolderCount;
                 Setting.findFileCount += result.FileCount;
 
-                strBuil.Length = 0;
-                toolStripStatusLabel1.Text = strBuil
+                strBuilder.Length = 0;
+                toolStripStatusLabel1.Text = strBuilder
                     .Append(MessageHeader)
                     .Append($"{Setting.findTotalCount:#,0}")
                     .Append(MessageFooter)
@@ -1000,8 +1000,8 @@ namespace EasyFNSearch
 
         internal void MakeStatusLabel1(string messageHeader)
         {
-            this.strBuil.Length = 0;
-            toolStripStatusLabel1.Text = this.strBuil
+            this.strBuilder.Length = 0;
+            toolStripStatusLabel1.Text = this.strBuilder
                 .Append(messageHeader)
                 .Append(" ")
                 .Append($"{Setting.findTotalCount:#,0}")

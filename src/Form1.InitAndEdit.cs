@@ -149,14 +149,14 @@ namespace EasyFNSearch
             toolTipError.Active = false;
 
             // ソートマークを外すので連想配列には見出し名を入れておく
-            int i2 = 0;
+            int columnIndex = 0;
             // Sort marks are written into the header text, so the plain header names are saved
             // here first. They must be captured before any sort happens. ResetResultSortOrder
             // restores the headers from them.
             foreach (ColumnHeader hdr in listViewResult.Columns)
             {
-                Setting.resultColumnHeaderNames[i2] = hdr.Text;
-                i2++;
+                Setting.resultColumnHeaderNames[columnIndex] = hdr.Text;
+                columnIndex++;
             }
             // The folder list has one column. Its plain name is kept for ResetFolderSortOrder.
             Setting.folderColumnHeaderName = listViewFolder.Columns[0].Text;

@@ -61,7 +61,7 @@ namespace EasyFNSearch
 		/// <summary>
 		/// Initial capacity 20; it grows as needed.
 		/// </summary>
-		private readonly StringBuilder strBuil = new StringBuilder(null, 20);
+		private readonly StringBuilder strBuilder = new StringBuilder(null, 20);
     private readonly System.Windows.Forms.Timer doubleClickTimer = new System.Windows.Forms.Timer();
     
 		private Control lastFocusedControl = null;

@@ -16,7 +16,7 @@ namespace EasyFNSearch
         /// </summary>
         private const int WM_HSCROLL = 276;
         private const int WM_VSCROLL = 277;
-        private const int MOUSEWHEEL = 522;
+        private const int WM_MOUSEWHEEL = 522;
         private IContainer components = null;
 
         #endregion
@@ -57,7 +57,7 @@ namespace EasyFNSearch
 
             // Every raised event carries SmallIncrement and 0. Handlers get no direction or amount
             // and must query the view itself.
-            if (m.Msg == WM_VSCROLL || m.Msg == WM_HSCROLL || m.Msg == MOUSEWHEEL)
+            if (m.Msg == WM_VSCROLL || m.Msg == WM_HSCROLL || m.Msg == WM_MOUSEWHEEL)
             {
                 //イベント発生！
                 this.OnScroll(new ScrollEventArgs(ScrollEventType.SmallIncrement, 0));
