@@ -92,22 +92,11 @@ namespace EasyFNSearch
             var removeCount = newPathList.Count;
             foreach (ListViewItem items in listViewFolder.Items)
             {
-                int index = -1;
-                for (int i = 0; i < newPathList.Count; i++)
-                {
-                    // Each list item removes every match from the new paths, so a path already
-                    // in the list is not added again however often it is pasted.
-                    if (items.Text.ToLower() == newPathList[i].ToLower())
-                    {
-                        index = i;
-                        break;
-                    }
-                }
-
-                if (index >= 0)
+                // Each list item removes every match from the new paths, so a path already in the
+                // list is not added again however often it is pasted.
+                if (newPathList.RemoveAll(path => path.ToLower() == items.Text.ToLower()) > 0)
                 {
                     items.Selected = true;
-                    newPathList.RemoveAll(path => path.ToLower() == items.Text.ToLower());
                 }
             }
 
