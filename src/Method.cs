@@ -407,9 +407,8 @@ namespace EasyFNSearch
                         && (checkFolderFileResult != MatchResult.NotTested || checkDate != MatchResult.NotTested)
                         && (checkFolderFileResult != MatchResult.No && checkDate != MatchResult.No))
                     {
-                        dirAdjustedFullName = PathCombine(di.FullName, ffData.Name);
                         // 見つかったFolderの場合は、区切り文字を連結する
-                        if (!dirAdjustedFullName.EndsWith(Path.DirectorySeparatorChar.ToString())) dirAdjustedFullName += Path.DirectorySeparatorChar;
+                        dirAdjustedFullName = AddPathSplitter(PathCombine(di.FullName, ffData.Name));
 
                         ListViewItem item = new ListViewItem(dirAdjustedFullName);
                         // The name, extension and size columns are left empty for folders, so
@@ -447,9 +446,8 @@ namespace EasyFNSearch
                 }
                 else
                 {
-                    dirAdjustedFullName = di.FullName;
                     // 見つかったFolderの場合は、区切り文字を連結する
-                    if (!dirAdjustedFullName.EndsWith(Path.DirectorySeparatorChar.ToString())) dirAdjustedFullName += Path.DirectorySeparatorChar;
+                    dirAdjustedFullName = AddPathSplitter(di.FullName);
 
                     ListViewItem item = new ListViewItem(dirAdjustedFullName);
                     item.SubItems.Add(ffData.Name);
